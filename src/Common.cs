@@ -33,7 +33,6 @@ using DevExpress.XtraReports.UI;
 using System.Data;
 using memdb;
 using System.ComponentModel;
-using DevExpress.PivotGrid.Printing;
 using System.Text.RegularExpressions;
 
 namespace rental

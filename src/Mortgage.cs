@@ -184,7 +184,7 @@ namespace rental
                            ,@8
                            ,@9
                             ,@10)";
-            CommandInfo iInfo = new CommandInfo(iSQL, EvlaViaCore.Database.CommandType.text, true);
+            CommandInfo iInfo = new CommandInfo(iSQL, EvlaViaCore.Database.CommandType.Text, true);
             iInfo.AddParameter("@1", DbType.Int64, pFlatAutoID);
             iInfo.AddParameter("@2", DbType.Int64, pCOAAutoID);
             iInfo.AddParameter("@3", DbType.DateTime, pDate);

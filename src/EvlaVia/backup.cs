@@ -152,7 +152,7 @@ namespace EvlaVia
             var di = new DatabaseInfo();
             if (string.Compare(memdb.main.INIFile["db"], "mssql", true) == 0)
             {
-                di.Type = DatabaseType.MSSql.ToString();
+                di.Type = DatabaseType.MSSQL.ToString();
                 di.Server = @"localhost\sqlexpress";
                 if (memdb.main.INIFile.ContainsKey("server")) di.Server = memdb.main.INIFile["server"];
                 if (memdb.main.INIFile.ContainsKey("database")) di.Database = memdb.main.INIFile["database"];

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Common;
+using static rental.Common;
 using memdb;
 using System.Collections.Generic;
 namespace rental.Master

@@ -36,7 +36,7 @@ namespace rental.Master.DB
         {
             // The copy truncates each target table it fills, so it needs confirmation. Cancel does
             // nothing.
-            if (Common.ShowMessage("All data in MSSQL will be removed. Are you sure to import data from single database to MSSQL?", EvlaViaCore.General.Message.MessageType.OkCancel) == DialogResult.OK)
+            if (Common.ShowMessage("All data in MSSQL will be removed. Are you sure to import data from single database to MSSQL?", EvlaViaCore.General.Message.MessageType.OKCancel) == DialogResult.OK)
             {
                 StartConvert();
             }

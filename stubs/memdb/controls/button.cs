@@ -1,0 +1,53 @@
+// Stand-in for the maker's memdb.controls.button: a WinForms button with a caption and a shortcut key.
+using System.Windows.Forms;
+
+namespace memdb.controls
+{
+    public class button : Button
+    {
+        /// <summary>
+        /// The text shown on the button.
+        /// </summary>
+        public string Caption
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        /// <summary>
+        /// The key that clicks the button while its form has KeyPreview on (see menuform and editform).
+        /// </summary>
+        public Keys ShortcutKey { get; set; }
+
+        /// <summary>
+        /// The name of the button's picture.
+        /// </summary>
+        public string Key { get; set; }
+
+        /// <summary>
+        /// How many button widths it takes in a button row.
+        /// </summary>
+        public int WidthCount { get; set; } = 1;
+
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            Form form = FindForm();
+            if (form != null)
+            {
+                form.KeyPreview = true;
+                form.KeyDown -= OnFormKeyDown;
+                form.KeyDown += OnFormKeyDown;
+            }
+        }
+
+        private void OnFormKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!e.Handled && ShortcutKey != Keys.None && e.KeyData == ShortcutKey && Enabled && Visible)
+            {
+                e.Handled = true;
+                PerformClick();
+            }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+// Stand-in for the maker's memdb.controls.grid: a list of rows on a DataGridView that reloads on request.
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+namespace memdb.controls
+{
+    public class grid : UserControl
+    {
+        private readonly DataGridView _View = new DataGridView();
+
+        /// <summary>
+        /// Raised by ReloadData: the handler queries and calls SetDataTable.
+        /// </summary>
+        public event EventHandler ReloadDataRequest;
+
+        public grid()
+        {
+            _View.Dock = DockStyle.Fill;
+            _View.AllowUserToAddRows = false;
+            _View.AllowUserToDeleteRows = false;
+            _View.ReadOnly = true;
+            _View.RowHeadersVisible = false;
+            _View.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            _View.MultiSelect = false;
+            _View.AutoGenerateColumns = false;
+            Controls.Add(_View);
+        }
+
+        public DataGridView GetDataGridView()
+        {
+            return _View;
+        }
+
+        public void ReloadData()
+        {
+            ReloadDataRequest?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SetDataTable(DataView pView)
+        {
+            _View.DataSource = pView;
+        }
+
+        /// <summary>
+        /// Clears the columns before a new set is added.
+        /// </summary>
+        public void StartAddColumn()
+        {
+            _View.Columns.Clear();
+        }
+
+        public DataGridViewColumn AddColumn(string pCaption, string pField, int pWidth, Type pType, DataGridViewContentAlignment pAlignment, string pFormat = "")
+        {
+            var column = new DataGridViewTextBoxColumn();
+            column.HeaderText = pCaption;
+            column.DataPropertyName = pField;
+            column.Name = pField;
+            column.Width = pWidth;
+            column.ValueType = pType;
+            column.DefaultCellStyle.Alignment = pAlignment;
+            if (!string.IsNullOrEmpty(pFormat)) column.DefaultCellStyle.Format = pFormat;
+            _View.Columns.Add(column);
+            return column;
+        }
+    }
+}

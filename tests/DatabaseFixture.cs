@@ -1,0 +1,55 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using EvlaViaCore.General;
+using Xunit;
+
+namespace rental.Tests
+{
+    /// <summary>
+    /// A fresh database rental_test (and rental_test_blob) from src/schema.sql on the MariaDB that
+    /// scripts/db.sh runs, and a setting.ini beside the program that points at it.
+    /// </summary>
+    public class DatabaseFixture
+    {
+        public const string Database = "rental_test";
+
+        public DatabaseFixture()
+        {
+            string src = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src"));
+            Mariadb("", string.Format("drop database if exists {0}; create database {0} character set utf8mb4; drop database if exists {0}_blob; create database {0}_blob character set utf8mb4;", Database));
+            Mariadb(Database, File.ReadAllText(Path.Combine(src, "schema.sql")));
+            Mariadb(Database + "_blob", File.ReadAllText(Path.Combine(src, "schema_blob.sql")));
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setting.ini"),
+                string.Format("db=mssql\nserver=localhost\ndatabase={0}\nuser=rental\npass=rental\n", Database));
+            Message.Answer = (text, type) => System.Windows.Forms.DialogResult.OK;
+            Assert.True(Common.InitConnection());
+        }
+
+        /// <summary>
+        /// Runs SQL through the mariadb client as the program's user.
+        /// </summary>
+        public static void Mariadb(string pDatabase, string pSql)
+        {
+            var info = new ProcessStartInfo("mariadb", "--protocol=tcp -h 127.0.0.1 -u rental -prental " + pDatabase)
+            {
+                RedirectStandardInput = true,
+                RedirectStandardError = true,
+                UseShellExecute = false
+            };
+            using (var process = Process.Start(info))
+            {
+                process.StandardInput.Write(pSql);
+                process.StandardInput.Close();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                if (process.ExitCode != 0) throw new InvalidOperationException(error);
+            }
+        }
+    }
+
+    [CollectionDefinition("db")]
+    public class DatabaseCollection : ICollectionFixture<DatabaseFixture>
+    {
+    }
+}
