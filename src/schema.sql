@@ -9,6 +9,18 @@ SET NAMES utf8mb4;
 -- User.usr_printname, Settings.SET_Date, Expiry.exy_scope, Owner.own_bank/own_othername2/own_fps.
 -- The FileBlob table lives in the separate <db>_blob database: see schema_blob.sql.
 
+-- Companies of the company picker (setting.ini db=mssql), in the database setting.ini names
+CREATE TABLE CompanyDB (
+  _auto_id bigint NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  comp_name1 varchar(255) NOT NULL DEFAULT '',
+  comp_server varchar(255) NOT NULL DEFAULT '',
+  comp_db varchar(255) NOT NULL DEFAULT '',
+  comp_user varchar(255) NOT NULL DEFAULT '',
+  comp_pass varchar(255) NOT NULL DEFAULT '',
+  comp_enabled int NOT NULL DEFAULT 1,
+  comp_index int NOT NULL DEFAULT 0
+);
+
 -- System: settings, users, security, language, backup log
 CREATE TABLE Settings (
   _auto_id bigint NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -14,12 +14,16 @@ namespace rental.Tests
     {
         public const string Database = "rental_test";
 
+        /// <summary>
+        /// The first-commit source folder, where schema.sql ships.
+        /// </summary>
+        public static readonly string Source = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src"));
+
         public DatabaseFixture()
         {
-            string src = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src"));
             Mariadb("", string.Format("drop database if exists {0}; create database {0} character set utf8mb4; drop database if exists {0}_blob; create database {0}_blob character set utf8mb4;", Database));
-            Mariadb(Database, File.ReadAllText(Path.Combine(src, "schema.sql")));
-            Mariadb(Database + "_blob", File.ReadAllText(Path.Combine(src, "schema_blob.sql")));
+            Mariadb(Database, File.ReadAllText(Path.Combine(Source, "schema.sql")));
+            Mariadb(Database + "_blob", File.ReadAllText(Path.Combine(Source, "schema_blob.sql")));
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setting.ini"),
                 string.Format("db=mssql\nserver=localhost\ndatabase={0}\nuser=rental\npass=rental\n", Database));
             Message.Answer = (text, type) => System.Windows.Forms.DialogResult.OK;

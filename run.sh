@@ -1,0 +1,11 @@
+#!/usr/bin/env bash
+# Starts the program: the database (scripts/db.sh), setting.ini beside the program, then rental.exe under Mono.
+set -euo pipefail
+cd "$(dirname "$0")"
+bash scripts/db.sh
+dotnet build src/rental.csproj -v q -nologo
+exe=src/bin/Debug/net48/rental.exe
+ini="$(dirname "$exe")/setting.ini"
+# No db key: the single-file database memdbfee.vdb3, which is the MariaDB database memdbfee.
+[ -f "$ini" ] || printf '; rental settings\n' > "$ini"
+MONO_IOMAP=all exec mono "$exe" "$@"
