@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Common;
 using EvlaViaCore.Database;
 
 namespace rental.Master
@@ -19,7 +18,7 @@ namespace rental.Master
         public void LoadGroup()
         {
             DataTable dt =
-                DBController.Fill(@"select * from AccountGroup order by _auto_id");
+                Common.DBController.Fill(@"select * from AccountGroup order by _auto_id");
             // Computed from grp_enabled, so it updates when grp_enabled changes.
             dt.Columns.Add("is_enabled", typeof(bool), "iif(grp_enabled=1,true,false)");
             // Ids 1, 2 and 3 get a kind label; any other id gets an empty string.
@@ -66,7 +65,7 @@ namespace rental.Master
                     cmd.AddParameter("@0", DbType.Int64, memdb.main.GetValue(row.Row, "_auto_id", -1));
                     cmd.AddParameter("@1", DbType.String, memdb.main.GetValue(row.Row, "grp_name", ""));
                     cmd.AddParameter("@2", DbType.Int32, memdb.main.GetValue(row.Row, "grp_enabled", 1));
-                    DBController.Execute(cmd);
+                    Common.DBController.Execute(cmd);
                 }
             }
         }

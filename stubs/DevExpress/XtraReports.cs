@@ -37,6 +37,16 @@ namespace DevExpress.XtraPrinting
     }
 }
 
+namespace DevExpress.XtraReports
+{
+    /// <summary>
+    /// What every report is.
+    /// </summary>
+    public interface IReport
+    {
+    }
+}
+
 namespace DevExpress.XtraReports.UI
 {
     using DevExpress.XtraPrinting;
@@ -155,7 +165,7 @@ namespace DevExpress.XtraReports.UI
         public new void AddRange(IEnumerable<Band> pBands) { base.AddRange(pBands); }
     }
 
-    public class XtraReport : Component
+    public class XtraReport : Component, DevExpress.XtraReports.IReport
     {
         public string Name { get; set; } = "";
         public BandCollection Bands { get; } = new BandCollection();

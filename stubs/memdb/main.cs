@@ -51,6 +51,15 @@ namespace memdb
         }
 
         /// <summary>
+        /// The DataRow behind the grid's current row, or null.
+        /// </summary>
+        public static DataRow GetDataRow(this DataGridView pGrid)
+        {
+            var view = pGrid.CurrentRow != null ? pGrid.CurrentRow.DataBoundItem as DataRowView : null;
+            return view != null ? view.Row : null;
+        }
+
+        /// <summary>
         /// The licence of the library: no key is valid here.
         /// </summary>
         public static bool Update(string pKey)

@@ -32,6 +32,11 @@ namespace memdb.controls
             return _View;
         }
 
+        public DataRow GetDataRow()
+        {
+            return _View.GetDataRow();
+        }
+
         public void ReloadData()
         {
             ReloadDataRequest?.Invoke(this, EventArgs.Empty);
