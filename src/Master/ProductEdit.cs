@@ -5,9 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using EvlaViaCore.Database;
 using memdb.controls;
-using EvlaViaCore.General.Message;
-using EvlaViaCore.Print;
-using hotel;
+using static EvlaViaCore.General.Message;
 using memdb;
 
 namespace rental.Master

@@ -14,6 +14,11 @@ namespace memdb.controls
         /// </summary>
         public event EventHandler ReloadDataRequest;
 
+        /// <summary>
+        /// Raised when a row is double-clicked.
+        /// </summary>
+        public event EventHandler DataRowClicked;
+
         public grid()
         {
             _View.Dock = DockStyle.Fill;
@@ -24,6 +29,10 @@ namespace memdb.controls
             _View.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             _View.MultiSelect = false;
             _View.AutoGenerateColumns = false;
+            _View.CellDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0) DataRowClicked?.Invoke(this, EventArgs.Empty);
+            };
             Controls.Add(_View);
         }
 
@@ -53,6 +62,14 @@ namespace memdb.controls
         public void StartAddColumn()
         {
             _View.Columns.Clear();
+        }
+
+        /// <summary>
+        /// Ends a set of columns: the last one takes the room left.
+        /// </summary>
+        public void EndAddColumn()
+        {
+            if (_View.Columns.Count > 0) _View.Columns[_View.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
         }
 
         public DataGridViewColumn AddColumn(string pCaption, string pField, int pWidth, Type pType, DataGridViewContentAlignment pAlignment, string pFormat = "")

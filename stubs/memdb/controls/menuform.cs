@@ -16,6 +16,12 @@ namespace memdb.controls
         public int? WidthCount;
 
         /// <summary>
+        /// The window whose button was clicked, and (in an editform) the control it shows.
+        /// </summary>
+        public Form MainForm;
+        public Control ContentControl;
+
+        /// <summary>
         /// The value handed to AddButton, which a handler may replace before passing the args on.
         /// </summary>
         public object Args { get; set; }
@@ -84,7 +90,7 @@ namespace memdb.controls
             item.Margin = new Padding(3);
             item.Click += (sender, e) =>
             {
-                if (pHandler != null) pHandler(this, new ButtonClickArgs(sender, item, pCaption, pIcon, pKey, pWidthCount, pArgs));
+                if (pHandler != null) pHandler(sender, new ButtonClickArgs(sender, item, pCaption, pIcon, pKey, pWidthCount, pArgs) { MainForm = this });
             };
             _Items.Add(item);
             return item;

@@ -9,6 +9,11 @@ namespace memdb.controls
     {
         public bool AllowDecimal { get; set; } = true;
 
+        /// <summary>
+        /// When false, leaving the box empty puts 0 in it.
+        /// </summary>
+        public bool AllowEmpty { get; set; } = true;
+
         public numberinput()
         {
             TextAlign = HorizontalAlignment.Right;
@@ -20,6 +25,12 @@ namespace memdb.controls
             bool ok = char.IsControl(c) || char.IsDigit(c) || c == '-' || c == ',' || (AllowDecimal && c == '.');
             if (!ok) e.Handled = true;
             base.OnKeyPress(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (!AllowEmpty && Text.Trim().Length == 0) Text = "0";
+            base.OnLeave(e);
         }
 
         /// <summary>
