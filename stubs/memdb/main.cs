@@ -68,6 +68,29 @@ namespace memdb
         }
 
         /// <summary>
+        /// The licence keys of the library: no key is valid here, so every check refuses.
+        /// </summary>
+        public static bool IsValidKey(string pKey)
+        {
+            return false;
+        }
+
+        public static string GetKey(string pCompany, int pUserCount, int pLength)
+        {
+            return "";
+        }
+
+        public static bool CompareKey(string pKey, string pMainKey)
+        {
+            return false;
+        }
+
+        public static int GetUser(string pKey)
+        {
+            return 0;
+        }
+
+        /// <summary>
         /// A key that names this machine, made from the machine and the drive name.
         /// </summary>
         public static string GetHardDriveNumber(string pDrive)

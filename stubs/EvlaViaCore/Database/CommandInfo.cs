@@ -42,6 +42,9 @@ namespace EvlaViaCore.Database
         /// <summary>The error of the last run, "" when it succeeded.</summary>
         public string ErrorMessage { get; set; } = "";
 
+        /// <summary>True when the last run failed.</summary>
+        public bool IsError => ErrorMessage.Length > 0;
+
         public override string ToString() => Sql;
     }
 }

@@ -46,6 +46,15 @@ namespace memdb.controls
             return _View.GetDataRow();
         }
 
+        /// <summary>
+        /// A new, detached row of the shown table, for a form to fill before it is saved.
+        /// </summary>
+        public DataRow GetNewRow()
+        {
+            var view = _View.DataSource as DataView;
+            return view != null ? view.Table.NewRow() : null;
+        }
+
         public void ReloadData()
         {
             ReloadDataRequest?.Invoke(this, EventArgs.Empty);
