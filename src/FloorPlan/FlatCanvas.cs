@@ -9,7 +9,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using EvlaViaCore;
-using EvlaViaLib;
 using EvlaViaCore.Database;
 using EvlaViaDrawing;
 using EvlaViaDrawing.Unit;
@@ -1218,7 +1217,7 @@ namespace rental.FloorPlan
                 _FS.Flush();
                 _FS.Close();
             }
-            Common.ShowMessage("平面已儲存。", EvlaViaCore.General.Message.MessageType.Message);
+            Common.ShowMessage("平面已儲存。", EvlaViaCore.General.Message.MessageType.Information);
         }
 
         protected override void Dispose(bool disposing)

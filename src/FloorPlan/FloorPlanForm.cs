@@ -12,7 +12,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using GemBox.Spreadsheet;
 using DevExpress.XtraBars.Docking;
-using EvlaViaDrawing.Util;
 using DevExpress.XtraVerticalGrid.Events;
 using EvlaViaDrawing.Unit;
 using EvlaViaDrawing.Canvas;
@@ -192,7 +191,7 @@ namespace rental.FloorPlan
       _ResetPanelButton.Location = new Point(_ShowFloorplanListButton.Right + 10, _ShowFloorplanListButton.Top);
       _ResetPanelButton.Click += (object sender, EventArgs e) =>
       {
-        if (Common.ShowMessage("是否確定重設 Panel 位置？") == System.Windows.Forms.DialogResult.OK)
+        if (Common.ShowMessage("是否確定重設 Panel 位置？", EvlaViaCore.General.Message.MessageType.Question) == System.Windows.Forms.DialogResult.OK)
         {
           ResetDockPanel();
         }
@@ -462,7 +461,7 @@ namespace rental.FloorPlan
         return;
       }
 
-      if (Common.ShowMessage("是否確定刪除所選區域？") == System.Windows.Forms.DialogResult.OK)
+      if (Common.ShowMessage("是否確定刪除所選區域？", EvlaViaCore.General.Message.MessageType.Question) == System.Windows.Forms.DialogResult.OK)
       {
         // Saved sections are recorded for deletion before they leave the canvas. Boxes without
         // Data are simply removed.
@@ -517,7 +516,7 @@ namespace rental.FloorPlan
 
     private void aSave_Click(object sender, EventArgs e)
     {
-      if (Common.ShowMessage("是否確定儲存？") == System.Windows.Forms.DialogResult.OK)
+      if (Common.ShowMessage("是否確定儲存？", EvlaViaCore.General.Message.MessageType.Question) == System.Windows.Forms.DialogResult.OK)
       {
         if (aCanvas.SaveData())
         {
@@ -537,7 +536,7 @@ namespace rental.FloorPlan
     {
       if (_AskClose)
       {
-        if (Common.ShowMessage("是否確定離開？") != System.Windows.Forms.DialogResult.OK)
+        if (Common.ShowMessage("是否確定離開？", EvlaViaCore.General.Message.MessageType.Question) != System.Windows.Forms.DialogResult.OK)
         {
           e.Cancel = true;
         }

@@ -1,5 +1,5 @@
 using DevExpress.XtraGrid.Columns;
-using EvlaViaCore.General.Message;
+using static EvlaViaCore.General.Message;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -44,7 +44,7 @@ namespace rental.General
             Common.AddNewColumn(aValueGridView, "關鍵 Key", "auto_key", 200, DevExpress.Utils.FormatType.None, "",
                 DevExpress.Utils.HorzAlignment.Near);
             Common.AddNewColumn(aValueGridView, "下一個號碼", "auto_next_value", 200, DevExpress.Utils.FormatType.Numeric, "f0",
-                DevExpress.Utils.HorzAlignment.Center, editable:true);
+                DevExpress.Utils.HorzAlignment.Center);
 
             Common.AddNewColumn(aAutoNumberGridView, "類別", "group", 150, DevExpress.Utils.FormatType.None, "",
                 DevExpress.Utils.HorzAlignment.Near);

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using EvlaViaCore.General;
-using EvlaViaDrawing.General;
 using EvlaViaCore.FolderSelect;
 using static rental.Common;
 
@@ -110,7 +109,7 @@ namespace rental.General
 
             if (found)
             {
-                Common.ShowMessage("此設定已經使用，改變有可能使舊資料發生錯誤！", Message.MessageType.Warning);
+                Common.ShowMessage("此設定已經使用，改變有可能使舊資料發生錯誤！", EvlaViaCore.General.Message.MessageType.Warning);
             }
         }
 

@@ -12,12 +12,10 @@ using EvlaViaCore.Database;
 using MessageType = EvlaViaCore.General.Message.MessageType;
 
 using DevExpress.Spreadsheet;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraSpreadsheet;
 using DevExpress.XtraPivotGrid;
 

@@ -142,7 +142,7 @@ namespace rental.Master
 			_Command.AddParameter("@2", System.Data.DbType.Int32, aForeColor.Color.ToArgb());
 			_Command.AddParameter("@3", System.Data.DbType.Int32, aBackColor.Color.ToArgb());
 			// New records are always Custom, which is the only type OnDelete allows to be removed.
-			_Command.AddParameter("@4", System.Data.DbType.Int32, (int)ExpiryType.Custom);
+			_Command.AddParameter("@4", System.Data.DbType.Int32, (int)ExpiryType.Expiry);
 			// aDays accepts decimals but is stored as whole days. Math.Round rounds halves to
 			// even, so 2.5 becomes 2 and 3.5 becomes 4.
 			_Command.AddParameter("@5", System.Data.DbType.Int32, Math.Round(aDays.GetValue(), 0));
@@ -172,7 +172,7 @@ namespace rental.Master
 				_DataTable.Columns.Add("type", typeof(string));
 				// Custom records show a blank cell, and every other type gets the system-record
 				// label.
-				_DataTable.Columns["type"].Expression = string.Format("iif(exy_type = {0},'','系統記錄')", (int)ExpiryType.Custom);
+				_DataTable.Columns["type"].Expression = string.Format("iif(exy_type = {0},'','系統記錄')", (int)ExpiryType.Expiry);
 
 				_DataTable.Columns.Add("scope", typeof(string));
 				// Scopes other than Contract and Expense show as blank. Captions go inside single
@@ -271,7 +271,7 @@ namespace rental.Master
 				if (_DataRow != null)
 				{
 					// Only Custom records can be deleted.
-					if (Convert.ToInt32(_DataRow["exy_type"]) != (int)ExpiryType.Custom)
+					if (Convert.ToInt32(_DataRow["exy_type"]) != (int)ExpiryType.Expiry)
 					{
 						Common.ShowMessage("這是系統記錄，不能刪除。", EvlaViaCore.General.Message.MessageType.Error);
 					}

@@ -5,18 +5,13 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using DevExpress.XtraBars;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Filter;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.Drawing;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using EvlaViaCore.General;
-using EvlaViaCore.General.Message;
+using static EvlaViaCore.General.Message;
 using EvlaViaCore.Database;
 
 namespace rental.Master
@@ -110,7 +105,7 @@ namespace rental.Master
             DataRow dr = aFileGridView.GetFocusedDataRow();
             if (dr != null)
             {
-                if (Common.ShowMessage("是否確定刪除？", MessageType.OkCancel) == DialogResult.OK)
+                if (Common.ShowMessage("是否確定刪除？", MessageType.OKCancel) == DialogResult.OK)
                 {
                     long _auto_id = Convert.ToInt64(memdb.main.GetValue(dr, "_auto_id", -1));
                     if (_auto_id > 0)
@@ -158,7 +153,7 @@ namespace rental.Master
                             System.IO.File.Delete(filepath);
                         }
                         System.IO.File.WriteAllBytes(filepath, blob_data);
-                        if (Common.ShowMessage(string.Format("檔案已儲存 [{0}]，是否開啟？", filepath), MessageType.OkCancel) == DialogResult.OK)
+                        if (Common.ShowMessage(string.Format("檔案已儲存 [{0}]，是否開啟？", filepath), MessageType.OKCancel) == DialogResult.OK)
                         {
                             // Process.Start can return null when no new process is started.
                             // WaitForExit blocks this form until the viewer closes.

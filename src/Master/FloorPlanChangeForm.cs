@@ -3,21 +3,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using DevExpress.XtraBars;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Filter;
-using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.Drawing;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using EvlaViaCore.General;
-using EvlaViaCore.General.Message;
+using static EvlaViaCore.General.Message;
 using EvlaViaCore.Database;
-using EvlaViaCore.UserSecurity;
 
 namespace rental.Master
 {
@@ -62,7 +56,7 @@ namespace rental.Master
         {
             if (!IsValid()) return;
 
-            if (Common.ShowMessage("這動作沒法復原，是否確定更改？", MessageType.OkCancel) == DialogResult.OK)
+            if (Common.ShowMessage("這動作沒法復原，是否確定更改？", MessageType.OKCancel) == DialogResult.OK)
             {
                 DialogResult = System.Windows.Forms.DialogResult.OK;
             }

@@ -397,7 +397,7 @@ namespace rental.Master {
             this.aSource.ShowAmount = false;
             this.aSource.Size = new System.Drawing.Size(343, 41);
             this.aSource.TabIndex = 11;
-            this.aSource.Type = rental.Master.ListingType.Area;
+            this.aSource.Type = rental.ListingType.Area;
             // 
             // label13
             // 

@@ -1,6 +1,4 @@
 using memdb;
-using memdb.structure;
-using memdb.structure.shared;
 using rental.Master;
 using Newtonsoft.Json;
 using EvlaViaCore.Database;
@@ -12,13 +10,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using memdb.controls;
-using rental.Expense;
 using rental.FloorPlan;
 using rental.General;
 using rental.Report;
-using rental.UI;
 using DevExpress.XtraEditors;
-using EvlaViaCore.Document;
 using Message = EvlaViaCore.General.Message;
 using CommandType = EvlaViaCore.Database.CommandType;
 
@@ -453,7 +448,7 @@ namespace rental.Master {
                                             and ('{2}' >= flat_startdate and '{2}' <= flat_enddate)
                                             " + _FlatFilter + @"
                                             order by Flat.flat_startdate, Flat.flat_enddate
-                                            ", pFloorPlanAutoID, Common.ReplaceSqlQuote(pKey), pCurrentDate.ToString("yyyy/MM/dd"));
+                                            ", pFloorPlanAutoID, Common.ReplaceSqlQuote(pKey)[0], pCurrentDate.ToString("yyyy/MM/dd"));
             } else {
                 sql2 = string.Format(@"select FloorPlan.*
                                             , Flat.flat_code, Flat.flat_startdate, Flat.flat_enddate, Flat.flat_rental_size1, Flat.flat_paidtype, flat_remark
@@ -859,7 +854,7 @@ namespace rental.Master {
                     // count. A lease ending on the 14th blocks a new one starting on the 14th;
                     // starting on the 15th is allowed. Only leases with the same floor plan and
                     // unit code are compared. When editing, the lease's own row is excluded.
-                    DataTable dt = Common.DBController.Fill(string.Format("select * from Flat where flat_flr_auto_id = {0} and flat_code = '{1}' and not ('{3}' < flat_startdate or '{2}' > flat_enddate)", this._FloorPlanAutoID, Common.ReplaceSqlQuote(this._Key), this.aStartDate.Value.ToString("yyyy/MM/dd"), this.aEndDate.Value.ToString("yyyy/MM/dd")));
+                    DataTable dt = Common.DBController.Fill(string.Format("select * from Flat where flat_flr_auto_id = {0} and flat_code = '{1}' and not ('{3}' < flat_startdate or '{2}' > flat_enddate)", this._FloorPlanAutoID, Common.ReplaceSqlQuote(this._Key)[0], this.aStartDate.Value.ToString("yyyy/MM/dd"), this.aEndDate.Value.ToString("yyyy/MM/dd")));
                     if (dt.Rows.Count > 0) {
                         string _Message = string.Format("{0} 在 {1} - {2} 期間已有租約！\r\n\r\n合約編號︰{3}\r\n\r\n租約期︰{4} - {5}",
                             _Key, aStartDate.Value.ToString("yyyy/MM/dd"), aEndDate.Value.ToString("yyyy/MM/dd"),
@@ -868,7 +863,7 @@ namespace rental.Master {
                         _Result = false;
                     }
                 } else {
-                    DataTable dt = Common.DBController.Fill(string.Format("select * from Flat where flat_flr_auto_id = {0} and flat_code = '{1}' and not ('{3}' < flat_startdate or '{2}' > flat_enddate) and _auto_id != {4}", this._FloorPlanAutoID, Common.ReplaceSqlQuote(this._Key), this.aStartDate.Value.ToString("yyyy/MM/dd"), this.aEndDate.Value.ToString("yyyy/MM/dd"), _FlatAutoID));
+                    DataTable dt = Common.DBController.Fill(string.Format("select * from Flat where flat_flr_auto_id = {0} and flat_code = '{1}' and not ('{3}' < flat_startdate or '{2}' > flat_enddate) and _auto_id != {4}", this._FloorPlanAutoID, Common.ReplaceSqlQuote(this._Key)[0], this.aStartDate.Value.ToString("yyyy/MM/dd"), this.aEndDate.Value.ToString("yyyy/MM/dd"), _FlatAutoID));
                     if (dt.Rows.Count > 0) {
                         string _Message = string.Format("{0} 在 {1} - {2} 期間已有租約！\r\n\r\n合約編號︰{3}\r\n\r\n租約期︰{4} - {5}",
                             _Key, aStartDate.Value.ToString("yyyy/MM/dd"), aEndDate.Value.ToString("yyyy/MM/dd"),

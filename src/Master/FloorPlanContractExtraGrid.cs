@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using EvlaViaCore.Database;
-using EvlaViaCore.Helper;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraGrid.Views.Base;
 using memdb;
 
@@ -425,7 +423,7 @@ namespace rental.Master
                     DataTable dt = Common.DBController.Fill(sql);
                     if (dt.Rows.Count > 0)
                     {
-                        Common.ShowMessage(string.Format("此項目已付款︰{0}", dt.Rows[0]["inv_code"]));
+                        Common.ShowMessage(string.Format("此項目已付款︰{0}", dt.Rows[0]["inv_code"]), EvlaViaCore.General.Message.MessageType.Error);
                         return;
                     }
                     RemoveList.Add(auto_id);
