@@ -156,7 +156,7 @@ namespace rental
 			// both are given.
 			if (Common.CheckSystemParameter("/?") || Common.CheckSystemParameter("/help"))
 			{
-				Common.ShowMessage("Parameters:\r\n /gen: 顯示生成費用畫面\r\n/auto: 開始自動生成費用", EvlaViaCore.General.Message.MessageType.Info);
+				Common.ShowMessage("Parameters:\r\n /gen: 顯示生成費用畫面\r\n/auto: 開始自動生成費用", EvlaViaCore.General.Message.MessageType.Information);
 			}
 			else if (Common.CheckSystemParameter("/gen"))
 			{
@@ -194,7 +194,7 @@ namespace rental
 			else if (Common.CheckSystemParameter("/clearlog"))
 			{
 				EvlaVia.lic.RemoveExpiryLog();
-				Common.ShowMessage("Done", EvlaViaCore.General.Message.MessageType.Info);
+				Common.ShowMessage("Done", EvlaViaCore.General.Message.MessageType.Information);
 			}
 			else
 			{
@@ -241,7 +241,7 @@ namespace rental
 							EvlaVia.backup.Backup();
 
 							//show event
-							string path = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
+							string path = Application.ExecutablePath;
 							if (rental.Menu.CompanyDBMenuForm.CompanyID > 0)
 								System.Diagnostics.Process.Start(path, "/event /direct /db:" + rental.Menu.CompanyDBMenuForm.CompanyID.ToString());
 							else

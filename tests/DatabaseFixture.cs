@@ -28,6 +28,8 @@ namespace rental.Tests
                 string.Format("db=mssql\nserver=localhost\ndatabase={0}\nuser=rental\npass=rental\n", Database));
             Message.Answer = (text, type) => System.Windows.Forms.DialogResult.OK;
             Assert.True(Common.InitConnection());
+            // The program's own schema upgrade, as Program.Main runs it after connecting.
+            typeof(Program).GetMethod("Upgrade", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);
         }
 
         /// <summary>

@@ -5,17 +5,10 @@ namespace rental.General {
     using System.Drawing;
     using System.Windows.Forms;
     using memdb;
-    using memdb.UIExpress;
-    using memdb.LabelGenerator;
     using rental;
-    using rental.Controller;
-    using rental.Widget;
     using System.Data.Common;
     using DevExpress.XtraReports.UI;
     using System.Data.SqlClient;
-    using EvlaVia.Core;
-    using VelsaNix.DataBase;
-    using VelsaNix.DataBase.Interface;
 
     /// <summary>
     /// This is a paging bar with a 1-based CurrentIndex, and a page size of -1 means all records.

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 
 namespace rental.General
@@ -44,7 +43,7 @@ namespace rental.General
                 }
                 catch (Exception ex)
                 {
-                    Common.ShowMessage("儲存發生錯誤！\r\n" + ex.Message, EvlaViaCore.General.Message.MessageType.ERROR);
+                    Common.ShowMessage("儲存發生錯誤！\r\n" + ex.Message, EvlaViaCore.General.Message.MessageType.Error);
                 }
             }
         }
@@ -224,12 +223,12 @@ namespace rental.General
             {
                 var _sMessage = "共有 {0} 客戶，{1} 張發票，是否發送電郵？";
                 // The prompt shows the customer count first, then the invoice count.
-                if (Common.ShowMessage(string.Format(_sMessage, exportInfoItems.Count, fileCount), EvlaViaCore.General.Message.MessageType.QUESTION) == DialogResult.OK)
+                if (Common.ShowMessage(string.Format(_sMessage, exportInfoItems.Count, fileCount), EvlaViaCore.General.Message.MessageType.Question) == DialogResult.OK)
                 { // 发送邮件
                     success = SendInvoiceEmail(exportInfoItems);
                     // The reported count is the number of generated files, whatever
                     // SendInvoiceEmail returns.
-                    Common.ShowMessage(string.Format("已電郵 {0} 張發票。", fileCount), EvlaViaCore.General.Message.MessageType.INFO);
+                    Common.ShowMessage(string.Format("已電郵 {0} 張發票。", fileCount), EvlaViaCore.General.Message.MessageType.Information);
                 }
                 else
                 { // 删除临时文件
@@ -240,7 +239,7 @@ namespace rental.General
             }
             else
             {
-                Common.ShowMessage("找不到發票！", EvlaViaCore.General.Message.MessageType.ERROR);
+                Common.ShowMessage("找不到發票！", EvlaViaCore.General.Message.MessageType.Error);
             }
 
             this.Cursor = Cursors.Default;
@@ -264,13 +263,13 @@ namespace rental.General
             var fileCount = exportInfoItems.SelectMany(_Item => ((dynamic)_Item.Value).invoice as List<string> ?? new List<string>()).Count();
             if (fileCount > 0)
             {
-                Common.ShowMessage(string.Format("已匯出 {0} 張發票到︰ \r\n{1}", fileCount, option.Folder), EvlaViaCore.General.Message.MessageType.INFO);
+                Common.ShowMessage(string.Format("已匯出 {0} 張發票到︰ \r\n{1}", fileCount, option.Folder), EvlaViaCore.General.Message.MessageType.Information);
                 // Opens the export folder in the shell once at least one invoice was written.
                 System.Diagnostics.Process.Start(option.Folder);
             }
             else
             {
-                Common.ShowMessage("找不到發票！", EvlaViaCore.General.Message.MessageType.ERROR);
+                Common.ShowMessage("找不到發票！", EvlaViaCore.General.Message.MessageType.Error);
             }
             this.Cursor = Cursors.Default;
         }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using DevExpress.Spreadsheet;
 
-using EvlaViaCore.General;
+using Message = EvlaViaCore.General.Message;
 
 namespace rental.General
 {
@@ -26,7 +26,7 @@ namespace rental.General
                 */
                 wait.FormClosing += (sender, e) =>
                 {
-                    if (Common.ShowMessage("是否確定取消？", Message.MessageType.YESNO) == DialogResult.OK)
+                    if (Common.ShowMessage("是否確定取消？", Message.MessageType.AskYesNo) == DialogResult.OK)
                     {
                         _Stop = true;
                     }
@@ -66,7 +66,7 @@ namespace rental.General
                     }
                     catch (Exception ex)
                     {
-                        Common.ShowMessage(ex.Message, Message.MessageType.ERROR);
+                        Common.ShowMessage(ex.Message, Message.MessageType.Error);
                         // Nothing has been exported yet, so the result is empty.
                         return dataElements;
                     }
@@ -155,7 +155,7 @@ namespace rental.General
                         }
                         catch (Exception ex)
                         {
-                            Common.ShowMessage(ex.Message, Message.MessageType.ERROR);
+                            Common.ShowMessage(ex.Message, Message.MessageType.Error);
                             return dataElements;
                         }
                     }
@@ -192,7 +192,7 @@ namespace rental.General
                     }
                     catch (Exception ex)
                     {
-                        Common.ShowMessage(ex.Message, Message.MessageType.ERROR);
+                        Common.ShowMessage(ex.Message, Message.MessageType.Error);
                         // Stops the whole run on the first failing flat. PDFs already written stay
                         // on disk, and the customers collected so far are returned.
                         return dataElements;

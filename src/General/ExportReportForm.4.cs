@@ -1,6 +1,5 @@
 using DevExpress.Spreadsheet.Export.Xls;
 using DevExpress.XtraSpreadsheet;
-using MemFeeStorage;
 using Newtonsoft.Json;
 using rental.Report;
 using EvlaViaCore.General;
@@ -40,7 +39,7 @@ namespace rental.General {
 					try {
 						Directory.CreateDirectory(Folder);
 					} catch (Exception e) {
-						Common.ShowMessage(e.Message, global::EvlaViaCore.General.Message.MessageType.Ok);
+						Common.ShowMessage(e.Message, global::EvlaViaCore.General.Message.MessageType.OK);
 						return rc;
 					}
 				}
@@ -66,7 +65,7 @@ namespace rental.General {
 						try {
 							Directory.CreateDirectory(reportDirectory);
 						} catch (Exception ex) {
-							Common.ShowMessage(ex.Message, global::EvlaViaCore.General.Message.MessageType.Ok);
+							Common.ShowMessage(ex.Message, global::EvlaViaCore.General.Message.MessageType.OK);
 							return rc;
 						}
 					}
@@ -77,7 +76,7 @@ namespace rental.General {
 						SpaceReport.ExportToPdf(reportPath);
                         AddMessage(string.Format("匯出發票 {0}", Code));
 					} catch (Exception ex) {
-						Common.ShowMessage(ex.Message, global::EvlaViaCore.General.Message.MessageType.Ok);
+						Common.ShowMessage(ex.Message, global::EvlaViaCore.General.Message.MessageType.OK);
 						return rc;
 					}
 					// Invoices of the same customer share one entry, ready for one mail per

@@ -1,5 +1,4 @@
 using DevExpress.XtraEditors;
-using rental.Property;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using EvlaViaCore.General.Message;
+using static EvlaViaCore.General.Message;
 
 namespace rental.General
 {
@@ -130,7 +130,7 @@ namespace rental.General
             aDeleteItem.Click += new EventHandler((o, e) => {
                 if (aList.SelectedItem != null)
                 {
-                    if (Common.ShowMessage("是否確定刪除？", MessageType.Confirm) == System.Windows.Forms.DialogResult.OK)
+                    if (Common.ShowMessage("是否確定刪除？", MessageType.Question) == System.Windows.Forms.DialogResult.OK)
                     {
                         var _index = aList.SelectedIndex;
                         pListing.Remove((T)aList.SelectedItem);
@@ -218,7 +218,7 @@ namespace rental.General
                             CopyDescription = "";
                         }
                         this.RefreshCopyDescription();
-                        Common.ShowMessage(String.Format("已複製 [{0}]。",_descriptor?.DisplayName));
+                        Common.ShowMessage(String.Format("已複製 [{0}]。",_descriptor?.DisplayName), MessageType.Information);
                     }
                 }
                 catch (Exception ex)
@@ -248,7 +248,7 @@ namespace rental.General
                         _reInstance = JsonConvert.DeserializeObject(CopySetting, CopyType);
                         _descriptor.SetValue(aProperty.SelectedObject, _reInstance);
                         aProperty.Refresh();
-                        Common.ShowMessage(String.Format("已貼上 [{0}]。", _descriptor?.DisplayName));
+                        Common.ShowMessage(String.Format("已貼上 [{0}]。", _descriptor?.DisplayName), MessageType.Information);
                     }
                     else
                     {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using memdb;
 using memdb.controls;
 using rental.General;
-using DevExpress.Office.Utils;
+using DevExpress.Utils;
 using DevExpress.Spreadsheet;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraSpreadsheet;
 using EvlaViaCore.Database;
-using EvlaViaCore.General.Message;
+using static EvlaViaCore.General.Message;
 
 namespace rental.Master
 {
@@ -118,10 +118,10 @@ namespace rental.Master
                 aHKID.Text = pDataRow["cus_hkid"].ToString();
                 aRemark.Text = pDataRow["cus_remark"].ToString();
                 string s = pDataRow["cus_notice"].ToString();
-                aNoticeTel.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Tel)) >= 0;
-                aNoticeSMS.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.SMS)) >= 0;
-                aNoticeWhatsapp.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Whatsapp)) >= 0;
-                aNoticeEmail.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Email)) >= 0;
+                aNoticeTel.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.Telephone)) >= 0;
+                aNoticeSMS.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.SMS)) >= 0;
+                aNoticeWhatsapp.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.Whatsapp)) >= 0;
+                aNoticeEmail.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.Email)) >= 0;
                 // Convert.ToInt32 throws on DBNull, so this requires cus_marketing to hold a
                 // value.
                 aMarketing.Checked = Convert.ToInt32(pDataRow["cus_marketing"]) == 1;
@@ -239,10 +239,10 @@ namespace rental.Master
                 aHKID.Text = main.GetValue(_Data, "cus_hkid", "");
                 aRemark.Text = main.GetValue(_Data, "cus_remark", "");
                 string s = main.GetValue(_Data, "cus_notice", "");
-                aNoticeTel.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Tel)) >= 0;
-                aNoticeSMS.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.SMS)) >= 0;
-                aNoticeWhatsapp.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Whatsapp)) >= 0;
-                aNoticeEmail.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Email)) >= 0;
+                aNoticeTel.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.Telephone)) >= 0;
+                aNoticeSMS.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.SMS)) >= 0;
+                aNoticeWhatsapp.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.Whatsapp)) >= 0;
+                aNoticeEmail.Checked = s.IndexOf(string.Format(_NoticeFormat, (int)NoticeType.Email)) >= 0;
                 aMarketing.Checked = main.GetValue(_Data, "cus_marketing", "") == "1";
                 int customerType = -1;
                 // As in LoadData, a failed parse leaves 0 here, not -1.
@@ -289,7 +289,7 @@ namespace rental.Master
                     // duplicate of itself. New records pass -1.
                     _AutoID = Convert.ToInt64(CurrentDataRow["_auto_id"]);
                 }
-                if (Common.CheckCustomerCodeDuplicate(aCode.Text, _AutoID))
+                if (Common.CheckCustomerCodeDuplicate(aCode.Text, _AutoID, true))
                 {
                     _Result = false;
                 }
@@ -407,10 +407,10 @@ namespace rental.Master
             _Command.AddParameter("@13", DbType.String, aOtherContactName.Text);
             _Command.AddParameter("@14", DbType.String, aOtherContactTel.Text);
             List<string> lNotice = new List<string>();
-            if (aNoticeTel.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Tel));
-            if (aNoticeSMS.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.SMS));
-            if (aNoticeWhatsapp.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Whatsapp));
-            if (aNoticeEmail.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Email));
+            if (aNoticeTel.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.Telephone));
+            if (aNoticeSMS.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.SMS));
+            if (aNoticeWhatsapp.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.Whatsapp));
+            if (aNoticeEmail.Checked) lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.Email));
             // When no channel is checked this stores an empty string, which loads back as all
             // boxes unchecked.
             _Command.AddParameter("@15", DbType.String, string.Join(",", lNotice.ToArray()));
@@ -887,10 +887,10 @@ namespace rental.Master
                                 // A channel is turned on only when the cell's displayed text is
                                 // exactly "1" after trimming. Any other text, including an empty
                                 // cell, leaves it off.
-                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_tel", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Tel));
-                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_sms", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.SMS));
-                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_whatsapp", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Whatsapp));
-                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_email", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)Common.NoticeMethodType.Email));
+                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_tel", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.Telephone));
+                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_sms", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.SMS));
+                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_whatsapp", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.Whatsapp));
+                                if (GetFieldValue(columns, _Worksheet, i, "cus_is_email", "") == "1") lNotice.Add(string.Format(_NoticeFormat, (int)NoticeType.Email));
                                 _Command.AddParameter("@15", DbType.String, string.Join(",", lNotice.ToArray()));
                                 _Command.AddParameter("@16", DbType.Int32, GetFieldValue(columns, _Worksheet, i, "cus_is_marketing", "") == "1" ? 1 : 0);
                                 _Command.AddParameter("@17", DbType.DateTime, now);
@@ -1366,7 +1366,7 @@ namespace rental.Master
             this.aCustomerType.ShowAmount = false;
             this.aCustomerType.Size = new System.Drawing.Size(299, 41);
             this.aCustomerType.TabIndex = 10;
-            this.aCustomerType.Type = rental.Master.ListingType.Area;
+            this.aCustomerType.Type = rental.ListingType.Area;
             // 
             // CustomerEdit
             // 

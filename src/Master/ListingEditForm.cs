@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace rental.Master {
     public partial class ListingEditForm : Form {

@@ -105,8 +105,8 @@ namespace rental.Menu
 				if (_Setting.ContainsKey("user"))
 					_Info.User = _Setting["user"];
 
-				if (_Setting.ContainsKey("password"))
-					_Info.Password = _Setting["password"];
+				if (_Setting.ContainsKey("pass"))
+					_Info.Password = _Setting["pass"];
 			}
 			return _Info;
 		}

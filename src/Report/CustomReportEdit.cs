@@ -6,7 +6,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraReports.UI;
 using memdb.controls;
 using EvlaViaCore.Database;
-using EvlaViaCore.General.Message;
+using static EvlaViaCore.General.Message;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -206,7 +206,7 @@ namespace rental.Report
                         DataRow dr = _GridView.GetFocusedDataRow();
                         if (dr != null)
                         {
-                            if (Common.ShowMessage("是否確定刪除？") == DialogResult.OK)
+                            if (Common.ShowMessage("是否確定刪除？", MessageType.Question) == DialogResult.OK)
                             {
                                 long Auto = Convert.ToInt64(dr["_auto_id"]);
                                 string sKey = dr["rpt_key"].ToString();
@@ -258,7 +258,7 @@ namespace rental.Report
                     {
                         // An import always adds a new record, so the user confirms before anything
                         // is written.
-                        if (Common.ShowMessage("將會新增一筆記錄，是否確定匯入？") == DialogResult.OK)
+                        if (Common.ShowMessage("將會新增一筆記錄，是否確定匯入？", MessageType.Question) == DialogResult.OK)
                         {
                             CustomReport.Import(ofd.FileName);
 

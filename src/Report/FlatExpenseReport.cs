@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Windows.Forms;
-using SeasonDAL;
-using memdb.View;
 using memdb;
-using memdb.Helper;
 using DevExpress.XtraEditors;
 
 namespace rental.Report

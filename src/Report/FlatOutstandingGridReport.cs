@@ -315,7 +315,7 @@ namespace rental.Report
                     content = content.Replace("{now}", dtNow.ToString("HH:mm"));
 
                     Clipboard.SetText(content, TextDataFormat.UnicodeText);
-                    Common.ShowMessage(string.Format("{0} 已複製到剪貼薄。", e.Caption));
+                    Common.ShowMessage(string.Format("{0} 已複製到剪貼薄。", e.Caption), EvlaViaCore.General.Message.MessageType.Information);
                 }
             };
 

@@ -1,5 +1,4 @@
-using common;
-using Common;
+using static rental.Common;
 using DevExpress.XtraReports.UI;
 using Microsoft.International.Formatters;
 using rental.General;

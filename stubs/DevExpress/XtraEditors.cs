@@ -858,15 +858,26 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        private object _PendingValue;
+
+        /// <summary>
+        /// A value set before its item is added (as designer code does) is applied once the items are there.
+        /// </summary>
         public object EditValue
         {
-            get { return _SelectedIndex >= 0 && _SelectedIndex < Properties.Items.Count ? Properties.Items[_SelectedIndex].Value : null; }
-            set { SelectedIndex = Properties.Items.FindIndex(i => Equals(i.Value, value)); }
+            get { return _SelectedIndex >= 0 && _SelectedIndex < Properties.Items.Count ? Properties.Items[_SelectedIndex].Value : _PendingValue; }
+            set
+            {
+                int index = Properties.Items.FindIndex(i => Equals(i.Value, value));
+                _PendingValue = index < 0 ? value : null;
+                SelectedIndex = index;
+            }
         }
 
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
+            if (_PendingValue != null) EditValue = _PendingValue;
             Properties.Appearance.ApplyTo(this);
             if (Properties.BorderStyle != BorderStyles.NoBorder) BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             Controls.Clear();
@@ -889,7 +900,11 @@ namespace DevExpress.XtraEditors
         }
 
         public void BeginInit() { }
-        public void EndInit() { }
+
+        public void EndInit()
+        {
+            if (_PendingValue != null) EditValue = _PendingValue;
+        }
     }
 
     public class ListBoxControl : ListBox, ISupportInitialize

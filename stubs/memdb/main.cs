@@ -51,6 +51,15 @@ namespace memdb
         }
 
         /// <summary>
+        /// The value of a key of a name/value list, or the default when the key is absent.
+        /// </summary>
+        public static string GetValue(this Dictionary<string, string> pList, string pKey, string pDefault)
+        {
+            string value;
+            return pList != null && pList.TryGetValue(pKey, out value) && value != null ? value : pDefault;
+        }
+
+        /// <summary>
         /// The DataRow behind the grid's current row, or null.
         /// </summary>
         public static DataRow GetDataRow(this DataGridView pGrid)

@@ -6,9 +6,7 @@ using EvlaViaCore.Database;
 using memdb;
 using memdb.controls;
 using DevExpress.XtraEditors;
-using DevExpress.PivotGrid;
 using rental;
-using CodeMonkeyQueryEngine;
 
 namespace rental.Report.Account
 {

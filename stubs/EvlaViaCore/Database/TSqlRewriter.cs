@@ -19,6 +19,7 @@ namespace EvlaViaCore.Database
     ///   IDENTITY(1,1)                  -> AUTO_INCREMENT
     ///   nvarchar(MAX), varchar(MAX)    -> longtext
     ///   varbinary(MAX)                 -> longblob
+    ///   format(d, 'yyyy-MM')           -> date_format(d, '%Y-%m')   (yyyy, MM, dd date patterns)
     /// and only in CREATE TABLE / ALTER TABLE statements:
     ///   [bigint], [nvarchar] ...       -> bigint, varchar ... (bracketed type names)
     ///   nvarchar(n), nchar(n)          -> varchar(n), char(n) (so the columns stay utf8mb4)
@@ -44,6 +45,7 @@ namespace EvlaViaCore.Database
         static readonly Regex TextMax = new Regex(@"\bn?varchar\s*\(\s*max\s*\)", Opt);
         static readonly Regex BinaryMax = new Regex(@"\bvarbinary\s*\(\s*max\s*\)", Opt);
         static readonly Regex NationalType = new Regex(@"\bn(varchar|char)\b", Opt);
+        static readonly Regex FormatDate = new Regex(@"\bformat\s*\(([^,()]+),\s*\u0001(\d+)\u0002\s*\)", Opt);
         static readonly Regex DateDiffDay = new Regex(@"\bdatediff\s*\(\s*(day|dd|d)\s*,", Opt);
         static readonly Regex SelectTop = new Regex(@"\Gselect(\s+(?:all|distinct))?\s+top\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", Opt);
 
@@ -64,6 +66,14 @@ namespace EvlaViaCore.Database
             if (ddl) m = NationalType.Replace(m, "$1");
             m = RewriteDateDiff(m);
             m = RewriteTop(m);
+            m = FormatDate.Replace(m, f =>
+            {
+                int index = int.Parse(f.Groups[2].Value);
+                string pattern = tokens[index];
+                if (!Regex.IsMatch(pattern, @"^'[yMd\-/ ]+'$")) return f.Value;
+                tokens[index] = pattern.Replace("yyyy", "%Y").Replace("MM", "%m").Replace("dd", "%d");
+                return "date_format(" + f.Groups[1].Value + ", " + Open + f.Groups[2].Value + Close + ")";
+            });
 
             return Unmask(m, tokens);
         }
