@@ -12,7 +12,7 @@ namespace rental.Tests
     /// </summary>
     public class DatabaseFixture
     {
-        public const string Database = "rental_test";
+        public static readonly string Database = Environment.GetEnvironmentVariable("RENTAL_TEST_DB") ?? "rental_test";
 
         /// <summary>
         /// The first-commit source folder, where schema.sql ships.

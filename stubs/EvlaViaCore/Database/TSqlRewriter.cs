@@ -20,6 +20,7 @@ namespace EvlaViaCore.Database
     ///   nvarchar(MAX), varchar(MAX)    -> longtext
     ///   varbinary(MAX)                 -> longblob
     ///   format(d, 'yyyy-MM')           -> date_format(d, '%Y-%m')   (yyyy, MM, dd date patterns)
+    ///   sys.databases                  -> the schemata, at compatibility level 150 (what MariaDB answers)
     /// and only in CREATE TABLE / ALTER TABLE statements:
     ///   [bigint], [nvarchar] ...       -> bigint, varchar ... (bracketed type names)
     ///   nvarchar(n), nchar(n)          -> varchar(n), char(n) (so the columns stay utf8mb4)
@@ -46,6 +47,7 @@ namespace EvlaViaCore.Database
         static readonly Regex BinaryMax = new Regex(@"\bvarbinary\s*\(\s*max\s*\)", Opt);
         static readonly Regex NationalType = new Regex(@"\bn(varchar|char)\b", Opt);
         static readonly Regex FormatDate = new Regex(@"\bformat\s*\(([^,()]+),\s*\u0001(\d+)\u0002\s*\)", Opt);
+        static readonly Regex SysDatabases = new Regex(@"\bsys\.databases\b", Opt);
         static readonly Regex DateDiffDay = new Regex(@"\bdatediff\s*\(\s*(day|dd|d)\s*,", Opt);
         static readonly Regex SelectTop = new Regex(@"\Gselect(\s+(?:all|distinct))?\s+top\s*(?:\(\s*(\d+)\s*\)|(\d+))\s*", Opt);
 
@@ -66,6 +68,7 @@ namespace EvlaViaCore.Database
             if (ddl) m = NationalType.Replace(m, "$1");
             m = RewriteDateDiff(m);
             m = RewriteTop(m);
+            m = SysDatabases.Replace(m, "(select schema_name as name, 150 as compatibility_level from information_schema.schemata) as sys_databases");
             m = FormatDate.Replace(m, f =>
             {
                 int index = int.Parse(f.Groups[2].Value);
