@@ -28,10 +28,13 @@ namespace rental.Tests
         [Fact]
         public void CopiesTheSingleFileDatabaseIntoTheServerDatabase()
         {
-            // The single-file database memdbfee.vdb3 is the MariaDB database memdbfee.
-            DatabaseFixture.Mariadb("", "drop database if exists memdbfee; create database memdbfee character set utf8mb4;");
-            DatabaseFixture.Mariadb("memdbfee", System.IO.File.ReadAllText(System.IO.Path.Combine(DatabaseFixture.Source, "schema.sql")));
-            DatabaseFixture.Mariadb("memdbfee", "insert into Building (_auto_id, blg_name, blg_address) values (41, '大廈甲', 'O''Road 1');");
+            // The single-file database memdbfee.vdb3 is the MariaDB database memdbfee, here with the
+            // test database's name before it, so the program's own file stays as it is.
+            string single = DatabaseFixture.Database + "_memdbfee";
+            Environment.SetEnvironmentVariable("RENTAL_FILE_DB_PREFIX", DatabaseFixture.Database + "_");
+            DatabaseFixture.Mariadb("", string.Format("drop database if exists {0}; create database {0} character set utf8mb4;", single));
+            DatabaseFixture.Mariadb(single, System.IO.File.ReadAllText(System.IO.Path.Combine(DatabaseFixture.Source, "schema.sql")));
+            DatabaseFixture.Mariadb(single, "insert into Building (_auto_id, blg_name, blg_address) values (41, '大廈甲', 'O''Road 1');");
             Common.DBController.ExecuteQuery("insert into Building (blg_name) values ('removed by the copy')");
 
             var domain = AppDomain.CreateDomain("converter", null, AppDomain.CurrentDomain.SetupInformation);
@@ -42,6 +45,8 @@ namespace rental.Tests
             finally
             {
                 AppDomain.Unload(domain);
+                Environment.SetEnvironmentVariable("RENTAL_FILE_DB_PREFIX", null);
+                DatabaseFixture.Mariadb("", "drop database " + single);
             }
 
             var rows = Common.DBController.Fill("select * from Building");

@@ -9,7 +9,8 @@ namespace VistaDB.Provider
     /// Connection settings shared by the MariaDB stand-ins. A single-file database (a .vdb3 path)
     /// becomes a MariaDB database named after the file, on the server given by the environment:
     /// RENTAL_DB_HOST (default localhost), RENTAL_DB_PORT (3306), RENTAL_DB_USER (rental) and
-    /// RENTAL_DB_PASS (rental); scripts/db.sh creates that user and those databases.
+    /// RENTAL_DB_PASS (rental); scripts/db.sh creates that user and those databases. RENTAL_FILE_DB_PREFIX
+    /// (default none) is put before the file's name, so that tests keep off the program's own files.
     /// </summary>
     public static class MariaDbSettings
     {
@@ -53,9 +54,9 @@ namespace VistaDB.Provider
             if (slash >= 0) name = name.Substring(slash + 1);
             int dot = name.LastIndexOf('.');
             if (dot > 0) name = name.Substring(0, dot);
-            var sb = new StringBuilder();
+            var sb = new StringBuilder(Env("RENTAL_FILE_DB_PREFIX", ""));
             foreach (char c in name) sb.Append(char.IsLetterOrDigit(c) || c == '_' || c == '$' ? c : '_');
-            if (sb.Length == 0) throw new ArgumentException("No database name in " + path, nameof(path));
+            if (sb.Length == 0 || name.Length == 0) throw new ArgumentException("No database name in " + path, nameof(path));
             return sb.ToString();
         }
 
