@@ -352,3 +352,8 @@ VALUES (2, 'RE', '租金', '租金', '租金', 1);
 
 -- No Settings rows: each setting a first start reads (startdate, serial, company, generate_date,
 -- serial_<HD>, lic_user, lic_start, lic_web) has a default in the code or is written by it.
+
+-- The unrented (type 0) and rented (type 1) lease states that the floor plan and the contract
+-- form look up (FlatCanvas.CheckExpiryInfo); Program.Upgrade() puts them in the contract scope.
+INSERT INTO Expiry (exy_name, exy_forecolor, exy_backcolor, exy_type, exy_days, exy_remark, exy_enabled)
+VALUES ('空置', -16777216, -1, 0, 0, '', 1), ('租用中', -16777216, -7278960, 1, 0, '', 1);

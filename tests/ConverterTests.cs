@@ -9,11 +9,14 @@ namespace rental.Tests
     public class ConverterTests
     {
         /// <summary>
-        /// Runs the copy in a domain whose entry assembly is this program, as the program's own
-        /// start gives Common.GetAppPath; prints the errors and ends with 0 when it finished.
+        /// The test program's start. With "convert" it runs the copy in a domain whose entry
+        /// assembly is this program, as the program's own start gives Common.GetAppPath; it prints
+        /// the errors and ends with 0 when it finished. Without it, it only makes this program the
+        /// entry assembly of the domain that runs it (see DatabaseFixture).
         /// </summary>
         public static int Main(string[] pArgs)
         {
+            if (pArgs.Length == 0 || pArgs[0] != "convert") return 0;
             var errors = new List<string>();
             bool finished = false;
             var converter = new Converter();
@@ -40,7 +43,7 @@ namespace rental.Tests
             var domain = AppDomain.CreateDomain("converter", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                Assert.Equal(0, domain.ExecuteAssembly(typeof(ConverterTests).Assembly.Location));
+                Assert.Equal(0, domain.ExecuteAssembly(typeof(ConverterTests).Assembly.Location, new[] { "convert" }));
             }
             finally
             {

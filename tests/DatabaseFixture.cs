@@ -27,6 +27,9 @@ namespace rental.Tests
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "setting.ini"),
                 string.Format("db=mssql\nserver=localhost\ndatabase={0}\nuser=rental\npass=rental\n", Database));
             Message.Answer = (text, type) => System.Windows.Forms.DialogResult.OK;
+            // The program finds its files beside its entry assembly (Common.GetAppPath), which the
+            // test runner's domain lacks: running this test program's start sets it.
+            if (System.Reflection.Assembly.GetEntryAssembly() == null) AppDomain.CurrentDomain.ExecuteAssembly(typeof(DatabaseFixture).Assembly.Location);
             Assert.True(Common.InitConnection());
             // The program's own schema upgrade, as Program.Main runs it after connecting.
             typeof(Program).GetMethod("Upgrade", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null);

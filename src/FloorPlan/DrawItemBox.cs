@@ -268,8 +268,8 @@ namespace rental.FloorPlan
         }
 
         /// <summary>
-        /// Each cell: the plain fill, BeforeCellDraw, BeforeCellTextDraw, the text, the border, then
-        /// AfterCellDraw.
+        /// Each cell: the fill in the back colour BeforeCellDraw picks, BeforeCellDraw,
+        /// BeforeCellTextDraw, the text, the border, then AfterCellDraw.
         /// </summary>
         public override void Draw(Graphics pGraphics)
         {
@@ -301,7 +301,26 @@ namespace rental.FloorPlan
                     ActualText = _Cell.IsSubItem ? _Cell.SubKey : _Cell.BaseKey
                 };
 
-                using (var _Brush = new SolidBrush(_Args.BackColor)) pGraphics.FillRectangle(_Brush, _Cell.Area);
+                // The cell is filled with the back colour BeforeCellDraw chooses (e.g. the unrent
+                // status, which the canvas sets without painting), found first on a scratch
+                // surface, so what the handler then paints (fills, stripes) stays on top of it.
+                Color _Fill = _Args.BackColor;
+                if (BeforeCellDraw != null)
+                {
+                    using (var _Scratch = new Bitmap(1, 1))
+                    using (var _ScratchGraphics = Graphics.FromImage(_Scratch))
+                    {
+                        var _Probe = new BoxEventArgs()
+                        {
+                            Box = this, G = _ScratchGraphics, Area = _Cell.Area, FullKey = _Cell.FullKey, BaseKey = _Cell.BaseKey,
+                            SubKey = _Cell.SubKey, IsSubItem = _Cell.IsSubItem, ForeColor = _Args.ForeColor, BackColor = _Args.BackColor,
+                            ActualText = _Args.ActualText
+                        };
+                        BeforeCellDraw(this, _Probe);
+                        _Fill = _Probe.BackColor;
+                    }
+                }
+                using (var _Brush = new SolidBrush(_Fill)) pGraphics.FillRectangle(_Brush, _Cell.Area);
 
                 BeforeCellDraw?.Invoke(this, _Args);
                 BeforeCellTextDraw?.Invoke(this, _Args);

@@ -68,7 +68,8 @@ namespace rental.General
         }
 
         /// <summary>
-        /// The day marked as today.
+        /// The day marked as today; the calendar moves to its month (Date), as the floor plan,
+        /// which sets only Today, expects.
         /// </summary>
         public DateTime Today
         {
@@ -76,6 +77,7 @@ namespace rental.General
             set
             {
                 _Today = value.Date;
+                _Date = value.Date;
                 Invalidate();
             }
         }

@@ -11,7 +11,7 @@ namespace rental.General {
                 str += " and ( Customer.cus_name like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerName.Text) + "%'            or           Customer.cus_othername like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerName.Text) + "%' )";
             }
             if (!string.IsNullOrEmpty(this.aCustomerTel.Text)) {
-                str += " and ( Customer.cus_tel like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerTel.Text) + "%'            or           Customer.cus_tel like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerTel.Text) + "%' )";
+                str += " and ( Customer.cus_tel like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerTel.Text) + "%'            or           Customer.cus_tel2 like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerTel.Text) + "%' )";
             }
             if (!string.IsNullOrEmpty(this.aCustomerEmail.Text)) {
                 str += " and Customer.cus_email like '%" + Common.ReplaceSqlQuoteSingle(this.aCustomerEmail.Text) + "%' ";

@@ -257,8 +257,8 @@ namespace rental.General
         }
 
         /// <summary>
-        /// Shows the next number of AccountGroup pIndex (1 to 3) with the group's caption and
-        /// prefix.
+        /// Fills the next number of AccountGroup pIndex (1 to 3) with the group's caption and
+        /// prefix; the designer decides which of the three are shown.
         /// </summary>
         public void SetNextNumber(int pIndex, string pNumber)
         {
@@ -268,7 +268,6 @@ namespace rental.General
                 _Control.Caption = Common.GetGroupCaption(pIndex) + ":";
                 _Control.Prefix = Common.GetGroupPrefix(pIndex);
                 _Control.Number = pNumber;
-                _Control.Visible = true;
             }
         }
 
@@ -1691,9 +1690,5 @@ namespace rental.General
         private memdb.controls.numberinput aProportionRentDecimal;
         private System.Windows.Forms.Label label117;
         private System.Windows.Forms.CheckBox aShowProportionRent;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
-        private System.Drawing.Font Font;
-        private System.Windows.Forms.Padding Margin;
-        private System.Windows.Forms.Padding Padding;    }
+    }
 }

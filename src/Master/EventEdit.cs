@@ -491,11 +491,13 @@ namespace rental.Master
             this.aFlat.TabStop = false;
             this.aSelectFlat.Location = new Point(355, 215);
             this.aSelectFlat.Size = new Size(75, 30);
+            this.aSelectFlat.AutoSize = true;
             this.aSelectFlat.Text = "選擇";
             this.aSelectFlat.TabIndex = 6;
             this.aSelectFlat.Click += new EventHandler(this.aSelectFlat_Click);
             this.aClearFlat.Location = new Point(437, 215);
             this.aClearFlat.Size = new Size(75, 30);
+            this.aClearFlat.AutoSize = true;
             this.aClearFlat.Text = "清除";
             this.aClearFlat.TabIndex = 7;
             this.aClearFlat.Click += (sender, e) => { this.LoadFlat(-1); };

@@ -144,10 +144,14 @@ namespace rental.Master
                                         where flat_code = @1
                                         and flat_flr_auto_id = @0
                                         ";
+                            // A unit of a box with a key (區域編號) is leased under "Key.Code", the code
+                            // the floor plan looks its leases up by.
+                            string fls_key = dtSection.Rows[0]["fls_key"].ToString();
+                            string prefix = string.IsNullOrEmpty(fls_key) ? "" : fls_key + ".";
                             ci = new CommandInfo(strSQLFlat, EvlaViaCore.Database.CommandType.Text, false);
                             ci.AddParameter("@0", DbType.Int64, flr_auto_id);
-                            ci.AddParameter("@1", DbType.String, form.OldCode);
-                            ci.AddParameter("@2", DbType.String, form.NewCode);
+                            ci.AddParameter("@1", DbType.String, prefix + form.OldCode);
+                            ci.AddParameter("@2", DbType.String, prefix + form.NewCode);
                             ret = Common.DBController.Execute(ci);
                         }
 

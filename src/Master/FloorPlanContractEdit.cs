@@ -304,7 +304,7 @@ namespace rental.Master {
         /// </summary>
         public void LoadPaidType() {
             DataTable dt = new DataTable();
-            dt.Columns.Add("key", typeof(long));
+            dt.Columns.Add("key", typeof(int));
             dt.Columns.Add("value", typeof(string));
             bool _OnlyMonthly = Common.GetSetting("payment_monthly_only", "0") == "1";
             if (_OnlyMonthly) {

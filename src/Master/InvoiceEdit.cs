@@ -905,6 +905,7 @@ namespace rental.Master
             // 
             this.aSelectFlat.Location = new Point(436, 9);
             this.aSelectFlat.Size = new Size(80, 30);
+            this.aSelectFlat.AutoSize = true;
             this.aSelectFlat.Text = "選擇";
             this.aSelectFlat.TabIndex = 0;
             this.aSelectFlat.Click += new EventHandler(this.aSelectFlat_Click);
@@ -1019,6 +1020,7 @@ namespace rental.Master
             // 
             this.aCheckAll.Location = new Point(10, 190);
             this.aCheckAll.Size = new Size(100, 30);
+            this.aCheckAll.AutoSize = true;
             this.aCheckAll.Text = "全選";
             this.aCheckAll.Click += (sender, e) => { this.aGrid.CheckAll(true); };
             // 
@@ -1026,6 +1028,7 @@ namespace rental.Master
             // 
             this.aUncheckAll.Location = new Point(116, 190);
             this.aUncheckAll.Size = new Size(100, 30);
+            this.aUncheckAll.AutoSize = true;
             this.aUncheckAll.Text = "全不選";
             this.aUncheckAll.Click += (sender, e) => { this.aGrid.CheckAll(false); };
             // 

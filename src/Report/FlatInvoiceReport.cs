@@ -341,6 +341,7 @@ namespace rental.Report
             dr["flat_code"] = pSource.GetValueByDefault("flat_code", "");
             dr["flat_contract"] = pSource.GetValueByDefault("flat_contract", "");
             dr["opening"] = pOpening;
+            aInvoiceTable.Rows.Add(dr);
 
             int index = 1;
             if (pOpening != 0 || pShowOpening)
@@ -355,7 +356,6 @@ namespace rental.Report
             dr["total"] = total;
             dr["total_text"] = Microsoft.International.Formatters.EastAsiaNumericFormatter.FormatWithCulture("Ln", total, null, new System.Globalization.CultureInfo("zh-TW")) + "元正";
             dr["total_remark"] = Common.GetSetting("invoice_total_remark", "");
-            aInvoiceTable.Rows.Add(dr);
             return dr;
         }
 

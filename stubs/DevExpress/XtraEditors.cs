@@ -517,6 +517,9 @@ namespace DevExpress.XtraEditors
 
         public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
 
+        // A date editor has its drop-down button from the start (Properties.Buttons[0]).
+        public DateEdit() { Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+
         public DateTime DateTime
         {
             get { return Value; }

@@ -675,7 +675,12 @@ namespace DevExpress.XtraGrid
                     _Table.DefaultCellStyle.Font = view.Appearance.Row.Font;
                     _Table.RowTemplate.Height = view.Appearance.Row.Font.Height + 8;
                 }
-                if (view.Appearance.HeaderPanel.Font != null) _Table.ColumnHeadersDefaultCellStyle.Font = view.Appearance.HeaderPanel.Font;
+                if (view.Appearance.HeaderPanel.Font != null)
+                {
+                    _Table.ColumnHeadersDefaultCellStyle.Font = view.Appearance.HeaderPanel.Font;
+                    // The header panel grows to its font, as the rows do.
+                    _Table.ColumnHeadersHeight = Math.Max(_Table.ColumnHeadersHeight, view.Appearance.HeaderPanel.Font.Height + 8);
+                }
                 if (view.Appearance.FooterPanel.Font != null) _Footer.Font = view.Appearance.FooterPanel.Font;
                 _Footer.Height = _Footer.Font.Height + 10;
                 _Footer.Visible = view.OptionsView.ShowFooter;

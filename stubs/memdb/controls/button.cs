@@ -5,13 +5,15 @@ namespace memdb.controls
 {
     public class button : Button
     {
+        private string _Caption;
+
         /// <summary>
-        /// The text shown on the button.
+        /// The button's caption; setting it shows it as the button's text.
         /// </summary>
         public string Caption
         {
-            get { return Text; }
-            set { Text = value; }
+            get { return _Caption ?? Text; }
+            set { _Caption = value; Text = value; }
         }
 
         /// <summary>

@@ -54,7 +54,8 @@ namespace memdb.controls
         public button AddButton(string pCaption, string pIcon, Keys pKey, bool pGroup = true, EventHandler<ButtonClickArgs> pHandler = null, object pArgs = null, bool pEnabled = true)
         {
             var item = new button();
-            item.Caption = pKey == Keys.None ? pCaption : string.Format("{0} {1}", pCaption, pKey);
+            item.Caption = pCaption;
+            if (pKey != Keys.None) item.Text = string.Format("{0} {1}", pCaption, pKey);
             item.Key = pIcon;
             item.ShortcutKey = pKey;
             item.Enabled = pEnabled && (pHandler != null || pKey == Keys.F1);

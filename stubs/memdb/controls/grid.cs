@@ -87,7 +87,8 @@ namespace memdb.controls
             column.HeaderText = pCaption;
             column.DataPropertyName = pField;
             column.Name = pField;
-            column.Width = pWidth;
+            // A width below 1 (the callers' -1) keeps the default width.
+            if (pWidth > 0) column.Width = pWidth;
             column.ValueType = pType;
             column.DefaultCellStyle.Alignment = pAlignment;
             if (!string.IsNullOrEmpty(pFormat)) column.DefaultCellStyle.Format = pFormat;

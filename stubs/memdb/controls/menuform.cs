@@ -80,7 +80,8 @@ namespace memdb.controls
         public button AddButton(string pCaption, string pIcon, Keys pKey, int pWidthCount, EventHandler<ButtonClickArgs> pHandler, object pArgs, bool pEnabled)
         {
             var item = new button();
-            item.Caption = pKey == Keys.None || pKey == Keys.Escape ? pCaption : string.Format("{0} {1}", pCaption, pKey);
+            item.Caption = pCaption;
+            if (pKey != Keys.None && pKey != Keys.Escape) item.Text = string.Format("{0} {1}", pCaption, pKey);
             item.Key = pIcon;
             item.ShortcutKey = pKey;
             item.WidthCount = pWidthCount;
