@@ -93,7 +93,7 @@ namespace rental.Master
         {
             aCustomerType.Caption = "客戶類別";
             aCustomerType.Type = ListingType.CustomerType;
-            aCustomerType.CheckSql = "select * from [Flat] where flat_cus_auto_id = {0}";
+            aCustomerType.CheckSql = "select * from [Customer] where cus_type = {0}";
             aCustomerType.LoadData();
         }
 

@@ -65,8 +65,9 @@ namespace rental.Master
                 aMaxAmount.SetValue(pDataRow["pro_percent_max"].ToString(), "n2");
                 aMaxAmount.SetValue(pDataRow["pro_percent_max"].ToString(), "n2");
                 aTimes.SetValue(pDataRow["pro_percent_times"].ToString(), "n0");
-                // A missing value falls back to -1, which selects no kind.
-                aPercentKind.SelectedValue = pDataRow.GetValue("pro_percent_type", -1);
+                // A missing value falls back to -1, which selects no kind. The kind ids are long, so
+                // the stored int is converted to match them.
+                aPercentKind.SelectedValue = Convert.ToInt64(pDataRow.GetValue("pro_percent_type", -1));
                 aItemUnit.Text = pDataRow["pro_unit"].ToString();
             }
             else

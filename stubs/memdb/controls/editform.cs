@@ -109,6 +109,8 @@ namespace memdb.controls
         public void AddFooter(Control pFooter)
         {
             pFooter.Dock = DockStyle.Fill;
+            // An AutoSize panel takes no height from a docked child, so it keeps the footer's.
+            _FooterPanel.MinimumSize = new Size(0, pFooter.Height);
             _FooterPanel.Controls.Add(pFooter);
         }
 
