@@ -32,6 +32,8 @@ namespace rental.Tests
         public CustomerTests()
         {
             Directory.CreateDirectory(Folder);
+            // Mono's file dialogs open on the desktop folder and refuse to work without it.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             Common.DBController.ExecuteQuery("delete from Customer");
             Common.DBController.ExecuteQuery("delete from Flat");
             Common.DBController.ExecuteQuery("delete from Product");
@@ -134,6 +136,36 @@ namespace rental.Tests
             return true;
         }
 
+        /// <summary>
+        /// A step that clicks a button whose handler opens a dialog: the click runs after the
+        /// step returns, so the steps go on while the dialog is shown.
+        /// </summary>
+        private static Func<bool> ClickOpening(string pCaption)
+        {
+            return () =>
+            {
+                var form = ListForm();
+                if (form == null) return false;
+                form.BeginInvoke((Action)(() => Click(pCaption)));
+                return true;
+            };
+        }
+
+        /// <summary>
+        /// A step that answers the open or save file dialog with pFile, as a user types its name.
+        /// </summary>
+        private static Func<bool> FileDialog(string pFile)
+        {
+            return () =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().FullName.EndsWith("DialogForm") && f.Visible);
+                if (dialog == null) return false;
+                All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && !c.GetType().Name.StartsWith("Dir")).Text = pFile;
+                All(dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                return true;
+            };
+        }
+
         private static GridView CustomerGrid()
         {
             return (GridView)All(ListForm()).OfType<GridControl>().First().MainView;
@@ -204,11 +236,9 @@ namespace rental.Tests
             string file = Path.Combine(Folder, "export.xlsx");
             File.Delete(file);
 
-            // ExportData writes the list's grid once the save dialog is answered; here the list's grid
-            // is written as it does.
-            AsAdmin(() => WhileShown(() => CustomerEdit.OnShowListing("客戶資料", false),
-                () => { All(ListForm()).OfType<GridControl>().First().ExportToXlsx(file, new XlsxExportOptions { ShowGridLines = false }); return true; },
-                () => Click("關閉")));
+            AsAdmin(() => Answering(() => WhileShown(() => CustomerEdit.OnShowListing("客戶資料", false),
+                ClickOpening("匯出"), FileDialog(file), () => Click("關閉"))));
+            Assert.Contains("已成功匯出。", _Messages);
 
             var reader = new SpreadsheetControl();
             reader.LoadDocument(file);
@@ -248,6 +278,38 @@ namespace rental.Tests
             Answering(() => typeof(ListingCommand).GetMethod("aDelete_Click", Private).Invoke(type, new object[] { type, EventArgs.Empty }));
             Assert.Equal(new[] { "資料正在使用中，不能刪除！" }, _Messages);
             Assert.Equal(1, Common.DBController.ExecuteScalar<int>("select count(*) from Listings where lst_type = 6"));
+        }
+
+        [Fact]
+        public void ImportAddsGoodRowsAndSkipsEmptyAndTakenCodes()
+        {
+            Assert.True(Save(NewCustomer("甲", "C001"), CustomerEdit.OnSaveData));
+            string file = Path.Combine(Folder, "import.xlsx");
+            var book = new Workbook();
+            Worksheet sheet = book.Worksheets[0];
+            string[][] rows =
+            {
+                new[] { "cus_code", "cus_name", "cus_tel", "cus_type_name", "cus_is_sms" },
+                new[] { "C101", "丙", "23456789", "個人", "1" },
+                new[] { "C102", "", "", "個人", "" },
+                new[] { "C001", "重複", "", "", "" },
+            };
+            for (int r = 0; r < rows.Length; r++)
+                for (int c = 0; c < rows[r].Length; c++) sheet.Cells[r, c].SetValue(rows[r][c]);
+            book.SaveDocument(file);
+
+            AsAdmin(() => Answering(() => WhileShown(() => CustomerEdit.OnShowListing("客戶資料", false),
+                ClickOpening("匯入"), FileDialog(file), () => Click("關閉"))));
+
+            Assert.Contains("找到 3 行記錄，是否確定匯入？", _Messages);
+            Assert.Contains(_Messages, m => m.Contains("已成功匯入 1 筆記錄。") && m.Contains("發現 1 筆編號重複記錄"));
+            DataTable added = Common.DBController.Fill("select * from Customer where cus_code = 'C101'");
+            Assert.Equal(1, added.Rows.Count);
+            Assert.Equal("23456789", added.Rows[0]["cus_tel"]);
+            Assert.Equal("[2]", added.Rows[0]["cus_notice"]);
+            Assert.Equal(TypeID, Convert.ToInt64(added.Rows[0]["cus_type"]));
+            Assert.Equal(0, Common.DBController.ExecuteScalar<int>("select count(*) from Customer where cus_code = 'C102'"));
+            Assert.Equal(1, Common.DBController.ExecuteScalar<int>("select count(*) from Customer where cus_code = 'C001'"));
         }
 
         private static ProductEdit NewProduct(string pCode, string pName, decimal pPercent, ProductPercentType pType, decimal pMin, decimal pMax)
