@@ -367,6 +367,29 @@ namespace rental.Tests
         }
 
         [Fact]
+        public void EmailButtonDeletesTheSentFilesOnlyWhenTicked()
+        {
+            Seed("XT");
+            string temp = Path.Combine(Path.GetTempPath(), "memdb");
+            using (var smtp = new Smtp())
+            using (var form = Open("invoice", "XT"))
+            {
+                SetMail(form, smtp.Port, "");
+                F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = true;
+                Click(form, "aInvoiceEmail_Click");
+                Assert.Equal(2, smtp.Messages().Count);
+                Assert.Empty(Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories));
+
+                F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = false;
+                Click(form, "aInvoiceEmail_Click");
+                Assert.Equal(4, smtp.Messages().Count);
+                var kept = Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories);
+                Assert.Equal(3, kept.Length);
+                foreach (string file in kept) File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void SettingsAreSavedWithTheirPasswordEncrypted()
         {
             string path = Common.GetRegisterValue("export-email-setting", "export-path", "");

@@ -151,6 +151,43 @@ namespace rental.Tests
             }
         }
 
+        /// <summary>
+        /// 加入 opens the blank edit form; pType fills it as the user would and 儲存 is pressed.
+        /// </summary>
+        private static void AddThroughForm<T>(Func<bool> pShow, Action<T> pType) where T : Control
+        {
+            Func<Control, T> find = null;
+            find = parent => parent as T ?? parent.Controls.Cast<Control>().Select(find).FirstOrDefault(c => c != null);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var form = Application.OpenForms.OfType<memdb.controls.editform>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                pType(find(form));
+                Click(Buttons(form)["儲存"]);
+            };
+            timer.Start();
+            Assert.True(pShow());
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void AddedFloorPlanIsEnabledAndAddedTypeAndStatusGetDefaultColours()
+        {
+            AddThroughForm<FloorPlanEdit>(() => FloorPlanEdit.ShowEditForm(null), content => Type(content, "aCaption", "Plan D"));
+            Assert.Equal(1, Convert.ToInt32(Row("select * from FloorPlan where flr_caption = 'Plan D' order by _auto_id desc")["flr_enabled"]));
+
+            AddThroughForm<ContractTypeEdit>(() => ContractTypeEdit.ShowEditForm(null), content => { Type(content, "aCode", "DC"); Type(content, "aName", "Default colours"); });
+            var type = Row("select * from ContractType where cot_code = 'DC' order by _auto_id desc");
+            Assert.Equal(System.Drawing.Color.Black.ToArgb(), Convert.ToInt32(type["cot_forecolor"]));
+            Assert.Equal(System.Drawing.Color.White.ToArgb(), Convert.ToInt32(type["cot_backcolor"]));
+
+            AddThroughForm<StatusEdit>(() => StatusEdit.ShowEditForm(null), content => Type(content, "aName", "Default colours"));
+            var status = Row("select * from Status where stat_name = 'Default colours' order by _auto_id desc");
+            Assert.Equal(System.Drawing.Color.White.ToArgb(), Convert.ToInt32(status["stat_backcolor"]));
+        }
+
         [Fact]
         public void ExpenseItemExpiryStatusAndSystemInfoAreSaved()
         {

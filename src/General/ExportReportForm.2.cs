@@ -226,6 +226,7 @@ namespace rental.General
                 if (Common.ShowMessage(string.Format(_sMessage, exportInfoItems.Count, fileCount), EvlaViaCore.General.Message.MessageType.Question) == DialogResult.OK)
                 { // 发送邮件
                     success = SendInvoiceEmail(exportInfoItems);
+                    if (success && aDeleteFileAfterEmail.Checked) DeleteExportFile(exportInfoItems);
                     // The reported count is the number of generated files, whatever
                     // SendInvoiceEmail returns.
                     Common.ShowMessage(string.Format("已電郵 {0} 張發票。", fileCount), EvlaViaCore.General.Message.MessageType.Information);

@@ -101,6 +101,8 @@ namespace rental.General
             // Settings start hidden, so the grid, the split view and the top panel are visible on
             // open.
             SettingsVisible(false);
+            // The designer's splitter (25 of 16) would leave the grid only its footer.
+            aMainSplit.SplitterDistance = aMainSplit.Height * 3 / 4;
             InitGrid();
             // The common grid setup runs after the columns are added, so it applies to the invoice
             // layout.

@@ -256,7 +256,7 @@ namespace rental.Master
         {
             bool lReturn = false;
             var lContent = new ContractTypeEdit();
-            if (pDataRow != null) lContent.LoadData(pDataRow);
+            lContent.LoadData(pDataRow);
 
             using (memdb.controls.editform _ListForm = new memdb.controls.editform())
             {

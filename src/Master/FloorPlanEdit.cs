@@ -342,7 +342,7 @@ namespace rental.Master
         {
             bool lReturn = false;
             var lContent = new FloorPlanEdit();
-            if (pDataRow != null) lContent.LoadData(pDataRow);
+            lContent.LoadData(pDataRow);
 
             using (editform _ListForm = new editform())
             {

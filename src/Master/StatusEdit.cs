@@ -254,7 +254,7 @@ namespace rental.Master
             bool lReturn = false;
             var lContent = new StatusEdit();
             lContent.CurrentType = pType;
-            if (pDataRow != null) lContent.LoadData(pDataRow);
+            lContent.LoadData(pDataRow);
 
             using (memdb.controls.editform _ListForm = new memdb.controls.editform())
             {
