@@ -119,10 +119,18 @@ namespace rental
                 {
                     new rental.Menu.SystemSetupForm().ShowForm(this, "系統設定", "4");
                 }, null, Common.CheckUserKey("setup"));
+            AddButton("會計", "money", System.Windows.Forms.Keys.None, 1, (sender, e) =>
+                {
+                    new rental.Menu.AccountMenuForm().ShowForm(this, "會計", "5");
+                }, null, Common.CheckUserKey("acc-menu"));
+            AddButton("車輛", "card", System.Windows.Forms.Keys.None, 1, (sender, e) =>
+                {
+                    new rental.Menu.CarMenuForm().ShowForm(this, "車輛", "6");
+                }, null, Common.CheckUserKey("car-menu"));
             // The spacer size changes with the same data-level test as the listing button, so the
             // exit button keeps the same place either way.
-            if (Common.GetDataLevel() >= 140) AddButtonSpace(0);
-            else AddButtonSpace(1);
+            if (Common.GetDataLevel() >= 140) AddButtonSpace(1);
+            else AddButtonSpace(2);
             // The last argument is true rather than a permission check, so exit stays enabled for
             // every user; Close still goes through the confirmation in FormClosing.
             AddButton("退出", "cancel", System.Windows.Forms.Keys.Escape, 1, (sender, e) =>

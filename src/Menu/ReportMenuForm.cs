@@ -58,6 +58,11 @@ namespace rental.Menu
                 FlatExpenseReport.OnShowForm(((memdb.controls.button)sender2).Caption);
             }, null, Common.CheckUserKey("report-expense"));
 
+            base.AddButton("物業按揭報表", "design", Keys.F7, 1, (sender2, e2) =>
+            {
+                new FlatReportMenuForm().ShowForm(this, ((memdb.controls.button)sender2).Caption, this.PathCaption + ".7");
+            }, null, Common.CheckUserKey("report-flat-menu"));
+
             // This button is shown only to designers and skips the permission check.
             if (Common.IsDesigner())
             {
