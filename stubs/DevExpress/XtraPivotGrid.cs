@@ -431,6 +431,10 @@ namespace DevExpress.XtraPivotGrid
             var font = Appearance.Cell.Font ?? Font;
             _Grid.DefaultCellStyle.Font = font;
             _Grid.ColumnHeadersDefaultCellStyle.Font = Appearance.FieldHeader.Font ?? font;
+            // Mono leaves the rows and headers at the default font's height and draws no text
+            // that does not fit in them.
+            _Grid.RowTemplate.Height = font.Height + 8;
+            _Grid.ColumnHeadersHeight = Math.Max(_Grid.ColumnHeadersHeight, _Grid.ColumnHeadersDefaultCellStyle.Font.Height + 8);
             foreach (var field in table.RowFields)
                 _Grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = field.Caption, Width = field.Width, SortMode = DataGridViewColumnSortMode.NotSortable });
             foreach (var column in table.Columns)
