@@ -51,7 +51,9 @@ namespace rental.Report.Account
 
         public void LoadData(string pCaption, EventType pType, DateTime pStartDate, DateTime pEndDate)
         {
-            GridViewCaption = string.Format("{0} ({1:yyyy/MM/dd} - {2:yyyy/MM/dd})", pCaption.Replace("\r\n", " ").Replace("{r}", "\r\n"), pStartDate, pEndDate);
+            // The pickers choose months: the range runs to the end of the end month.
+            DateTime lEndDate = new DateTime(pEndDate.Year, pEndDate.Month, 1).AddMonths(1);
+            GridViewCaption = string.Format("{0} ({1:yyyy/MM/dd} - {2:yyyy/MM/dd})", pCaption.Replace("\r\n", " ").Replace("{r}", "\r\n"), pStartDate, lEndDate.AddDays(-1));
 
             var lIncome = new CommandInfo(@"select Flat.flat_code, Account.acc_name as item_name
                                             , Invoice.inv_paydate as item_date, FlatExpense.exp_amount as item_amount
@@ -63,7 +65,7 @@ namespace rental.Report.Account
                                             and Invoice.inv_paydate >= @1 and Invoice.inv_paydate < @2");
             lIncome.AddParameter("@0", System.Data.DbType.Int32, (int)pType);
             lIncome.AddParameter("@1", System.Data.DbType.DateTime, pStartDate.Date);
-            lIncome.AddParameter("@2", System.Data.DbType.DateTime, pEndDate.Date.AddDays(1));
+            lIncome.AddParameter("@2", System.Data.DbType.DateTime, lEndDate);
 
             var lOutgo = new CommandInfo(@"select Flat.flat_code, ChartOfAccount.coa_name as item_name
                                             , isnull(PaymentLot.plot_date, FlatPayment.flp_date) as item_date, FlatPayment.flp_total as item_amount
@@ -77,7 +79,7 @@ namespace rental.Report.Account
                                             and isnull(PaymentLot.plot_date, FlatPayment.flp_date) < @2");
             lOutgo.AddParameter("@0", System.Data.DbType.Int32, (int)pType);
             lOutgo.AddParameter("@1", System.Data.DbType.DateTime, pStartDate.Date);
-            lOutgo.AddParameter("@2", System.Data.DbType.DateTime, pEndDate.Date.AddDays(1));
+            lOutgo.AddParameter("@2", System.Data.DbType.DateTime, lEndDate);
 
             DataTable lTable = new DataTable();
             lTable.Columns.Add("flat_code", typeof(string));
