@@ -66,7 +66,7 @@ namespace rental.Master
             this.aLines.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.aLines.AllowUserToAddRows = true;
+            this.aLines.AllowUserToAddRows = false;
             this.aLines.AllowUserToDeleteRows = true;
             this.aLines.AutoGenerateColumns = false;
             this.aLines.Location = new System.Drawing.Point(10, 50);

@@ -56,6 +56,7 @@ namespace rental.Master
         static DataGridViewComboBoxColumn NewComboColumn(string pCaption, string pField, DataTable pTable, string pDisplayField, int pWidth)
         {
             var lColumn = new DataGridViewComboBoxColumn();
+            lColumn.CellTemplate = new LineComboCell();
             lColumn.HeaderText = pCaption;
             lColumn.DataPropertyName = pField;
             lColumn.Name = pField;
@@ -64,6 +65,41 @@ namespace rental.Master
             lColumn.DisplayMember = pDisplayField;
             lColumn.Width = pWidth;
             return lColumn;
+        }
+
+        /// <summary>
+        /// A combo cell that shows, opens on and saves by the names of its list. Mono's own cell
+        /// shows the raw id, opens on the list's first row and hands back the name as the value.
+        /// </summary>
+        class LineComboCell : DataGridViewComboBoxCell
+        {
+            DataRow FindRow(string pField, object pValue)
+            {
+                foreach (DataRow lRow in ((DataTable)DataSource).Rows)
+                {
+                    if (lRow[pField].ToString() == Convert.ToString(pValue)) return lRow;
+                }
+                return null;
+            }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                DataRow lRow = FindRow(ValueMember, value);
+                return lRow == null ? "" : lRow[DisplayMember];
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+            {
+                DataRow lRow = FindRow(DisplayMember, formattedValue);
+                return lRow == null ? DBNull.Value : lRow[ValueMember];
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ComboBox lCombo = (ComboBox)DataGridView.EditingControl;
+                lCombo.SelectedIndex = lCombo.FindStringExact(Convert.ToString(initialFormattedValue));
+            }
         }
 
         static DataGridViewTextBoxColumn NewTextColumn(string pCaption, string pField, int pWidth, string pFormat)
@@ -136,6 +172,8 @@ namespace rental.Master
         {
             bool lReturn = true;
             aLines.EndEdit();
+            // The line in hand holds its typed values as proposed ones until its row edit ends.
+            aLines.BindingContext[LineTable].EndCurrentEdit();
 
             foreach (DataRow lRow in LineTable.Rows)
             {
@@ -396,6 +434,7 @@ namespace rental.Master
                 _ListForm.Text = "付款資料";
 
                 _ListForm.AddButton("說明", "help", Keys.F1);
+                _ListForm.AddButton("加入", "add", Keys.F2, false, PaymentLotEdit.OnAddLine, null);
                 _ListForm.AddButton("儲存", "save", Keys.F4, false, PaymentLotEdit.OnSaveData, null);
                 _ListForm.AddButton("關閉", "cancel", Keys.F12, false, (sender, e) =>
                 {
@@ -412,6 +451,21 @@ namespace rental.Master
             }
 
             return lReturn;
+        }
+
+        /// <summary>
+        /// A new line, in place of the grid's new row: under Mono that row adds two rows to a bound
+        /// table each time it is entered.
+        /// </summary>
+        public static void OnAddLine(object sender, ButtonClickArgs e)
+        {
+            PaymentLotEdit lContent = e.ContentControl as PaymentLotEdit;
+            if (lContent != null)
+            {
+                lContent.LineTable.Rows.Add(lContent.LineTable.NewRow());
+                lContent.aLines.CurrentCell = lContent.aLines.Rows[lContent.aLines.Rows.Count - 1].Cells[0];
+                lContent.aLines.Focus();
+            }
         }
 
         public static void OnSaveData(object sender, ButtonClickArgs e)
