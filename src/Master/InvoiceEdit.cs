@@ -781,6 +781,7 @@ namespace rental.Master
             bool Success = false;
             InvoiceEdit _Edit = new InvoiceEdit();
             _Edit.EventType = pType;
+            _Edit.label1.Text = Common.GetEventCaption(pType) + ":";
             _Edit.GroupAutoID = pGroupAutoID;
             _Edit.LoadData(pDataRow, pGroupAutoID, pFlatAutoID);
 
