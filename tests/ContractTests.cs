@@ -153,6 +153,48 @@ namespace rental.Tests
             Assert.Equal("01/15-02/14:900 02/15-03/14:900", Schedule(flat, 1));
         }
 
+        /// <summary>
+        /// Types pText into a cell of the grid's table and presses Enter (the cell's edit ends).
+        /// </summary>
+        private static void TypeCell(DataGridView pTable, int pRow, string pColumn, string pText)
+        {
+            pTable.CurrentCell = pTable.Rows[pRow].Cells[pColumn];
+            pTable.BeginEdit(true);
+            pTable.EditingControl.Text = pText;
+            pTable.EndEdit();
+        }
+
+        [Fact]
+        public void ExtraLineTypedInTheGridIsSavedWithItsCharges()
+        {
+            long floorPlan, section, customer;
+            MakeUnit(out floorPlan, out section, out customer);
+            long flat = -1;
+            Common.SetSetting("contract_extra", "1");
+            using (var host = new Form())
+            {
+                var edit = OpenEdit(host, floorPlan, "S.1", -1, new DateTime(2025, 1, 15), section);
+                Call(edit, "RefreshPaidTypePrice");
+                Field<DateTimePicker>(edit, "aStartDate").Value = new DateTime(2025, 1, 15);
+                Field<DateTimePicker>(edit, "aEndDate").Value = new DateTime(2025, 3, 14);
+                edit.GetType().GetField("_SelectedCustomerAutoID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(edit, customer);
+                edit.LoadCustomer(customer);
+                Field<TabControl>(edit, "aMainTab").SelectedTab = Field<TabPage>(edit, "aExtraGridTabPage");
+                var extra = Field<FloorPlanContractExtraGrid>(edit, "aExtraGridExp");
+                Call(extra, "aAdd_Click", extra, EventArgs.Empty);
+                var table = extra.aMainGrid.Table;
+                TypeCell(table, 0, "price", "100");
+                TypeCell(table, 0, "qty", "2");
+                TypeCell(table, 0, "start_date", "2025/01/15");
+                TypeCell(table, 0, "end_date", "2025/02/14");
+                Assert.True(edit.SaveData("S.1", ref flat));
+            }
+            Common.SetSetting("contract_extra", "0");
+            DataRow line = Common.DBController.Fill("select * from FlatExtraInfo where fex_group = 1 and fex_flat_auto_id = " + flat).Rows[0];
+            Assert.Equal(200m, Convert.ToDecimal(line["fex_amount"]));
+            Assert.Equal("01/15-02/14:100", Schedule(flat, 4));
+        }
+
         [Fact]
         public void PrintedLeaseOpensInPreview()
         {

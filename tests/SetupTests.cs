@@ -321,6 +321,39 @@ namespace rental.Tests
         }
 
         /// <summary>
+        /// Types pText into a cell of the grid's table and presses Enter (the cell's edit ends).
+        /// </summary>
+        private static void TypeCell(DataGridView pTable, int pRow, string pColumn, string pText, bool pEnter = true)
+        {
+            pTable.CurrentCell = pTable.Rows[pRow].Cells[pColumn];
+            pTable.BeginEdit(true);
+            pTable.EditingControl.Text = pText;
+            if (pEnter) pTable.EndEdit();
+        }
+
+        [Fact]
+        public void AutoNumberCellsTypedInTheGridAreSaved()
+        {
+            Common.DBController.ExecuteQuery("delete from Settings where SET_Key = 'auto_number'");
+            Common.DBController.ExecuteQuery("delete from AutoNumber");
+            using (var form = new AutoNumberSetupForm())
+            {
+                form.Show();
+                var groups = Field<DevExpress.XtraGrid.GridControl>(form, "aAutoNumberGrid").Table;
+                int invoice = groups.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["group"].Value.ToString() == "invoice").Index;
+                TypeCell(groups, invoice, "format", "IV{000}");
+                form.GetType().GetMethod("aAddItem_Click", Private).Invoke(form, new object[] { form, EventArgs.Empty });
+                TypeCell(Field<DevExpress.XtraGrid.GridControl>(form, "aValueGrid").Table, 0, "auto_next_value", "7");
+                // The last cell is still being typed in when 儲存 is pressed.
+                TypeCell(groups, invoice, "format", "INV{000}", false);
+                form.GetType().GetMethod("aOk_Click", Private).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+            Assert.Equal(7, Common.DBController.ExecuteScalar<int>("select auto_next_value from AutoNumber where auto_key = 'IV{num}' and auto_type = 'invoice'"));
+            Assert.Contains("\"format\":\"INV{000}\"", Common.GetSetting("auto_number", ""));
+            Common.DBController.ExecuteQuery("delete from Settings where SET_Key = 'auto_number'");
+        }
+
+        /// <summary>
         /// Opens 其他設定 from the setup menu, lets pEdit change the dialog as the user would, and
         /// presses 儲存.
         /// </summary>

@@ -399,6 +399,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int ColumnPanelRowHeight { get; set; } = -1;
 
+        private bool _Posting;
+
         public GridView()
         {
             Columns.View = this;
@@ -448,11 +450,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>
-        /// Ends the cell edit in progress, keeping the value typed.
+        /// Ends the cell edit in progress, keeping the value typed; while that value is being
+        /// posted (CellValueChanged) the editor is already closing and this does nothing.
         /// </summary>
         public void CloseEditor()
         {
-            Table?.EndEdit();
+            if (!_Posting) Table?.EndEdit();
         }
 
         /// <summary>
@@ -462,7 +465,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var table = Table;
             if (table == null) return;
-            table.EndEdit();
+            CloseEditor();
             if (table.DataSource != null && table.BindingContext != null)
                 (table.BindingContext[table.DataSource, table.DataMember] as CurrencyManager)?.EndCurrentEdit();
         }
@@ -471,7 +474,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void EndDataUpdate() { Grid?.EndUpdate(); }
         public void RefreshData() { Table?.Refresh(); }
 
-        internal void RaiseCellValueChanged(int pRowHandle, GridColumn pColumn, object pValue) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(pRowHandle, pColumn, pValue)); }
+        /// <summary>
+        /// Tells of a value posted from the editor, once: a change while it is handled is no second one.
+        /// </summary>
+        internal void RaiseCellValueChanged(int pRowHandle, GridColumn pColumn, object pValue)
+        {
+            if (_Posting) return;
+            _Posting = true;
+            try { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(pRowHandle, pColumn, pValue)); }
+            finally { _Posting = false; }
+        }
+
         internal void RaiseFocusedRowChanged(int pPrevious, int pCurrent) { FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(pPrevious, pCurrent)); }
         internal void RaiseRowCellClick(MouseEventArgs pMouse, int pRowHandle, GridColumn pColumn) { RowCellClick?.Invoke(this, new RowCellClickEventArgs(pMouse, pRowHandle, pColumn)); }
         internal void RaiseClick(EventArgs e) { Click?.Invoke(this, e); }
