@@ -715,7 +715,7 @@ namespace DevExpress.XtraGrid
             var lookup = edit as RepositoryItemLookUpEditBase;
             if (lookup != null)
             {
-                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, CellTemplate = new LookUpCell() };
                 SetLookup(c, lookup);
                 return c;
             }
@@ -737,6 +737,38 @@ namespace DevExpress.XtraGrid
             pColumn.DisplayMember = pLookup.DisplayMember;
             pColumn.ValueMember = pLookup.ValueMember;
             pColumn.DataSource = pLookup.DataSource;
+        }
+
+        /// <summary>
+        /// A cell of a look-up column: shows the DisplayMember of the look-up row whose ValueMember is
+        /// its value; its drop-down lists the look-up's rows and posts the chosen row's ValueMember.
+        /// </summary>
+        private class LookUpCell : DataGridViewComboBoxCell
+        {
+            private RepositoryItemLookUpEditBase Lookup { get { return (OwningColumn?.Tag as GridColumn)?.ColumnEdit as RepositoryItemLookUpEditBase; } }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                return Lookup?.GetDisplayText(value) ?? "";
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                var editor = DataGridView.EditingControl as ComboBox;
+                var lookup = Lookup;
+                if (editor == null || lookup == null) return;
+                editor.DisplayMember = lookup.DisplayMember;
+                editor.ValueMember = lookup.ValueMember;
+                editor.DataSource = lookup.DataSource;
+                editor.SelectedItem = lookup.GetRowByKeyValue(GetValue(rowIndex));
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                var row = (DataGridView?.EditingControl as ComboBox)?.SelectedItem;
+                return row != null ? RepositoryItemLookUpEditBase.GetMember(row, Lookup.ValueMember) : Value;
+            }
         }
 
         private static DataGridViewContentAlignment ToCellAlignment(HorzAlignment pAlignment)
