@@ -290,8 +290,10 @@ namespace DevExpress.XtraBars.Docking
             using (var stream = new MemoryStream())
             {
                 SaveLayoutToStream(stream);
+                stream.Position = 0;
+                // The reader drops the stream's byte-order mark, which XElement.Parse refuses.
                 using (var key = Registry.CurrentUser.CreateSubKey(pPath))
-                    key?.SetValue("Layout", System.Text.Encoding.UTF8.GetString(stream.ToArray()));
+                    key?.SetValue("Layout", new StreamReader(stream).ReadToEnd());
             }
         }
 
