@@ -31,9 +31,13 @@ namespace memdb.controls
         /// </summary>
         public int WidthCount { get; set; } = 1;
 
-        protected override void OnParentChanged(System.EventArgs e)
+        /// <summary>
+        /// The button takes its key once it has a window, and so is on its form however late the
+        /// containers it sits in joined the form.
+        /// </summary>
+        protected override void OnHandleCreated(System.EventArgs e)
         {
-            base.OnParentChanged(e);
+            base.OnHandleCreated(e);
             Form form = FindForm();
             if (form != null)
             {
@@ -41,6 +45,18 @@ namespace memdb.controls
                 form.KeyDown -= OnFormKeyDown;
                 form.KeyDown += OnFormKeyDown;
             }
+        }
+
+        /// <summary>
+        /// A window the click opened has closed by the time the click returns; Mono (with no window
+        /// manager to activate the form again) gives the keyboard focus back to no control, so the
+        /// form's active control takes it again and the form's keys work on.
+        /// </summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            base.OnClick(e);
+            Form form = FindForm();
+            if (form != null && form.Visible && !form.ContainsFocus) form.ActiveControl?.Focus();
         }
 
         private void OnFormKeyDown(object sender, KeyEventArgs e)

@@ -29,9 +29,14 @@ namespace memdb.controls
             _View.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             _View.MultiSelect = false;
             _View.AutoGenerateColumns = false;
+            // A click gives the list the keyboard focus, as it does on Windows, so the form's keys reach its buttons.
+            _View.MouseDown += (s, e) => _View.Focus();
             _View.CellDoubleClick += (s, e) =>
             {
-                if (e.RowIndex >= 0) DataRowClicked?.Invoke(this, EventArgs.Empty);
+                if (e.RowIndex < 0) return;
+                DataRowClicked?.Invoke(this, EventArgs.Empty);
+                // The row's window has closed by now and Mono left the keyboard focus nowhere.
+                _View.Focus();
             };
             Controls.Add(_View);
         }
