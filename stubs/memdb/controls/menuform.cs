@@ -53,7 +53,8 @@ namespace memdb.controls
             KeyPreview = true;
             StartPosition = FormStartPosition.CenterParent;
             _TitleLabel.Dock = DockStyle.Top;
-            _TitleLabel.Height = 48;
+            // A least height, which the form's scaling leaves as it is, keeps room for the heading's text.
+            _TitleLabel.MinimumSize = new Size(0, 48);
             _TitleLabel.TextAlign = ContentAlignment.MiddleCenter;
             _TitleLabel.Font = new Font(FontFamily.GenericSansSerif, 16F, FontStyle.Bold);
             _ButtonPanel.Dock = DockStyle.Fill;
@@ -117,7 +118,16 @@ namespace memdb.controls
             _ButtonPanel.Controls.Clear();
             _ButtonPanel.Controls.AddRange(_Items.ToArray());
             _ButtonPanel.ResumeLayout();
-            ClientSize = new Size(Columns * (ButtonWidth + 6) + 30, Math.Max(200, ((_Items.Count + Columns - 1) / Columns) * (ButtonHeight + 6) + 80));
+            // The rows as the panel flows them within its padding: wide buttons and spaces take
+            // more than one place.
+            int width = Columns * (ButtonWidth + 6) + 30, rows = 0, x = width;
+            foreach (var item in _Items)
+            {
+                int itemWidth = item.Width + item.Margin.Horizontal;
+                if (x + itemWidth > width - _ButtonPanel.Padding.Horizontal) { rows++; x = 0; }
+                x += itemWidth;
+            }
+            ClientSize = new Size(width, Math.Max(200, rows * (ButtonHeight + 6) + 80));
         }
 
         /// <summary>
