@@ -101,8 +101,12 @@ namespace memdb.controls
             _ContentPanel.Controls.Add(pContent);
         }
 
+        /// <summary>
+        /// Adds a search control above the content; one that does not size itself spans the window.
+        /// </summary>
         public void AddSearch(Control pSearch)
         {
+            if (!pSearch.AutoSize) pSearch.Width = Math.Max(pSearch.Width, ClientSize.Width - pSearch.Margin.Horizontal);
             _SearchPanel.Controls.Add(pSearch);
         }
 
