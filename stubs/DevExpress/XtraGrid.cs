@@ -399,6 +399,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public int ColumnPanelRowHeight { get; set; } = -1;
 
+        private bool _Posting;
+
         public GridView()
         {
             Columns.View = this;
@@ -448,11 +450,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>
-        /// Ends the cell edit in progress, keeping the value typed.
+        /// Ends the cell edit in progress, keeping the value typed; while that value is being
+        /// posted (CellValueChanged) the editor is already closing and this does nothing.
         /// </summary>
         public void CloseEditor()
         {
-            Table?.EndEdit();
+            if (!_Posting) Table?.EndEdit();
         }
 
         /// <summary>
@@ -462,7 +465,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var table = Table;
             if (table == null) return;
-            table.EndEdit();
+            CloseEditor();
             if (table.DataSource != null && table.BindingContext != null)
                 (table.BindingContext[table.DataSource, table.DataMember] as CurrencyManager)?.EndCurrentEdit();
         }
@@ -471,7 +474,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void EndDataUpdate() { Grid?.EndUpdate(); }
         public void RefreshData() { Table?.Refresh(); }
 
-        internal void RaiseCellValueChanged(int pRowHandle, GridColumn pColumn, object pValue) { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(pRowHandle, pColumn, pValue)); }
+        /// <summary>
+        /// Tells of a value posted from the editor, once: a change while it is handled is no second one.
+        /// </summary>
+        internal void RaiseCellValueChanged(int pRowHandle, GridColumn pColumn, object pValue)
+        {
+            if (_Posting) return;
+            _Posting = true;
+            try { CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(pRowHandle, pColumn, pValue)); }
+            finally { _Posting = false; }
+        }
+
         internal void RaiseFocusedRowChanged(int pPrevious, int pCurrent) { FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(pPrevious, pCurrent)); }
         internal void RaiseRowCellClick(MouseEventArgs pMouse, int pRowHandle, GridColumn pColumn) { RowCellClick?.Invoke(this, new RowCellClickEventArgs(pMouse, pRowHandle, pColumn)); }
         internal void RaiseClick(EventArgs e) { Click?.Invoke(this, e); }
@@ -702,7 +715,7 @@ namespace DevExpress.XtraGrid
             var lookup = edit as RepositoryItemLookUpEditBase;
             if (lookup != null)
             {
-                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+                var c = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, CellTemplate = new LookUpCell() };
                 SetLookup(c, lookup);
                 return c;
             }
@@ -724,6 +737,38 @@ namespace DevExpress.XtraGrid
             pColumn.DisplayMember = pLookup.DisplayMember;
             pColumn.ValueMember = pLookup.ValueMember;
             pColumn.DataSource = pLookup.DataSource;
+        }
+
+        /// <summary>
+        /// A cell of a look-up column: shows the DisplayMember of the look-up row whose ValueMember is
+        /// its value; its drop-down lists the look-up's rows and posts the chosen row's ValueMember.
+        /// </summary>
+        private class LookUpCell : DataGridViewComboBoxCell
+        {
+            private RepositoryItemLookUpEditBase Lookup { get { return (OwningColumn?.Tag as GridColumn)?.ColumnEdit as RepositoryItemLookUpEditBase; } }
+
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                return Lookup?.GetDisplayText(value) ?? "";
+            }
+
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                var editor = DataGridView.EditingControl as ComboBox;
+                var lookup = Lookup;
+                if (editor == null || lookup == null) return;
+                editor.DisplayMember = lookup.DisplayMember;
+                editor.ValueMember = lookup.ValueMember;
+                editor.DataSource = lookup.DataSource;
+                editor.SelectedItem = lookup.GetRowByKeyValue(GetValue(rowIndex));
+            }
+
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                var row = (DataGridView?.EditingControl as ComboBox)?.SelectedItem;
+                return row != null ? RepositoryItemLookUpEditBase.GetMember(row, Lookup.ValueMember) : Value;
+            }
         }
 
         private static DataGridViewContentAlignment ToCellAlignment(HorzAlignment pAlignment)
