@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
-# Starts the program: the database (scripts/db.sh), setting.ini beside the program, then rental.exe under Mono.
+# Starts the program: the database (scripts/db.sh), the printer (scripts/printer.sh), setting.ini beside the program, then rental.exe under Mono.
 set -euo pipefail
 cd "$(dirname "$0")"
 bash scripts/db.sh
+bash scripts/printer.sh
 dotnet build src/rental.csproj -v q -nologo
 exe=src/bin/Debug/net48/rental.exe
 ini="$(dirname "$exe")/setting.ini"

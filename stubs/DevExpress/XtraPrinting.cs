@@ -86,16 +86,17 @@ namespace DevExpress.XtraPrinting
         }
 
         /// <summary>
-        /// The page as a picture, one pixel a hundredth of an inch.
+        /// The page as a picture, pScale pixels a hundredth of an inch.
         /// </summary>
-        public static Bitmap ToBitmap(PrintPage pPage)
+        public static Bitmap ToBitmap(PrintPage pPage, int pScale = 1)
         {
-            var bitmap = new Bitmap(pPage.Size.Width, pPage.Size.Height);
+            var bitmap = new Bitmap(pPage.Size.Width * pScale, pPage.Size.Height * pScale);
             bitmap.SetResolution(100, 100);
             using (var g = Graphics.FromImage(bitmap))
             {
                 g.Clear(Color.White);
                 g.PageUnit = GraphicsUnit.Pixel;
+                g.ScaleTransform(pScale, pScale);
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 Draw(g, pPage);
             }

@@ -635,10 +635,13 @@ namespace DevExpress.XtraReports.UI
                 document.DocumentName = _Report.Name ?? "";
                 if (!string.IsNullOrEmpty(pPrinterName)) document.PrinterSettings.PrinterName = pPrinterName;
                 document.DefaultPageSettings.Landscape = _Report.Landscape;
+                // Each page goes as a picture at 300 dpi: Mono places text on a printer's page
+                // apart from lines and pictures.
                 document.PrintPage += (s, e) =>
                 {
                     e.Graphics.PageUnit = GraphicsUnit.Display;
-                    PageDrawing.Draw(e.Graphics, pPages[index]);
+                    using (var picture = PageDrawing.ToBitmap(pPages[index], 3))
+                        e.Graphics.DrawImage(picture, 0, 0, pPages[index].Size.Width, pPages[index].Size.Height);
                     index++;
                     e.HasMorePages = index < pPages.Count;
                 };
