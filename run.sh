@@ -9,4 +9,6 @@ exe=src/bin/Debug/net48/rental.exe
 ini="$(dirname "$exe")/setting.ini"
 # No db key: the single-file database memdbfee.vdb3, which is the MariaDB database memdbfee.
 [ -f "$ini" ] || printf '; rental settings\n' > "$ini"
+# The fonts the forms name, as fonts of this machine (fonts.conf beside the program).
+export FONTCONFIG_FILE="$PWD/$(dirname "$exe")/fonts.conf"
 MONO_IOMAP=all exec mono "$exe" "$@"

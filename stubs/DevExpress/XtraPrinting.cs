@@ -253,8 +253,9 @@ namespace DevExpress.XtraPrinting
             {
                 string file;
                 if (Files.TryGetValue(pFamily, out file)) return file;
+                // For Chinese only fonts that have it (fc-list), as fc-match goes on to any font.
                 var pattern = pFamily == Chinese ? ":lang=zh-tw" : pFamily.Replace("\"", "").Replace(":", "");
-                file = Run("fc-match", "-s -f \"%{file}\\n\" \"" + pattern + "\"").FirstOrDefault(Usable) ?? Scan();
+                file = Run(pFamily == Chinese ? "fc-list" : "fc-match", (pFamily == Chinese ? "" : "-s ") + "-f \"%{file}\\n\" \"" + pattern + "\"").FirstOrDefault(Usable) ?? Scan();
                 Files[pFamily] = file;
                 return file;
             }
