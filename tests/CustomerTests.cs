@@ -100,7 +100,7 @@ namespace rental.Tests
         /// Opens a list with pShow and runs pSteps one after another while it is shown; a step
         /// returns false to be tried again. The last step closes the list.
         /// </summary>
-        private static void WhileShown(Action pShow, params Func<bool>[] pSteps)
+        internal static void WhileShown(Action pShow, params Func<bool>[] pSteps)
         {
             int next = 0;
             var timer = new Timer { Interval = 150 };
@@ -113,12 +113,12 @@ namespace rental.Tests
             Assert.Equal(pSteps.Length, next);
         }
 
-        private static Form ListForm()
+        internal static Form ListForm()
         {
             return Application.OpenForms.Cast<Form>().LastOrDefault(f => f is editform && f.Visible);
         }
 
-        private static IEnumerable<Control> All(Control pParent)
+        internal static IEnumerable<Control> All(Control pParent)
         {
             foreach (Control c in pParent.Controls)
             {
@@ -127,7 +127,7 @@ namespace rental.Tests
             }
         }
 
-        private static bool Click(string pCaption)
+        internal static bool Click(string pCaption)
         {
             var form = ListForm();
             var item = form == null ? null : All(form).OfType<button>().FirstOrDefault(b => b.Caption.StartsWith(pCaption));
@@ -140,7 +140,7 @@ namespace rental.Tests
         /// A step that clicks a button whose handler opens a dialog: the click runs after the
         /// step returns, so the steps go on while the dialog is shown.
         /// </summary>
-        private static Func<bool> ClickOpening(string pCaption)
+        internal static Func<bool> ClickOpening(string pCaption)
         {
             return () =>
             {
@@ -154,7 +154,7 @@ namespace rental.Tests
         /// <summary>
         /// A step that answers the open or save file dialog with pFile, as a user types its name.
         /// </summary>
-        private static Func<bool> FileDialog(string pFile)
+        internal static Func<bool> FileDialog(string pFile)
         {
             return () =>
             {
@@ -243,7 +243,9 @@ namespace rental.Tests
             var reader = new SpreadsheetControl();
             reader.LoadDocument(file);
             Worksheet sheet = reader.Document.Worksheets[0];
-            Assert.Equal(2, sheet.Rows.LastUsedIndex);
+            // Two rows, then the footer's count under 編號, as the list shows it.
+            Assert.Equal(3, sheet.Rows.LastUsedIndex);
+            Assert.Equal("2", sheet.Cells[3, 0].DisplayText);
             Assert.Equal("編號", sheet.Cells[0, 0].DisplayText);
             Assert.Equal("中文名稱", sheet.Cells[0, 1].DisplayText);
             Assert.Equal("C002", sheet.Cells[2, 0].DisplayText);

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
+using DevExpress.XtraSpreadsheet;
 using rental.Report;
 using Xunit;
 
@@ -255,6 +257,31 @@ namespace rental.Tests
 
             report.LoadData("應收", "RPE1", "", "", "", Today.AddDays(-7), Today, "優惠及收費");
             Assert.Equal(new[] { "清潔" }, report.MainDataView.Cast<DataRowView>().Select(r => r["item_name"].ToString()));
+        }
+
+        [Fact]
+        public void ContractSummaryExportEndsWithTheFooterTotals()
+        {
+            long flat = Lease("RPX1", Today.AddDays(-10), Today.AddDays(300), 1000);
+            Charge(flat, 1, Today.AddDays(-10), 1000, Invoice(flat, "RPX1-INV", Today.AddDays(-10), 1000));
+            Charge(flat, 1, Today.AddDays(20), 1000);
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            string file = Path.Combine(Path.GetTempPath(), "rental_rp_" + DatabaseFixture.Database + ".xlsx");
+            File.Delete(file);
+
+            // The report's window as the report menu opens it; its 匯出Excel writes the shown rows.
+            CustomerTests.WhileShown(() => FlatSummaryReport.OnShowForm("迷你倉合約報表"),
+                CustomerTests.ClickOpening("匯出Excel"), CustomerTests.FileDialog(file), () => CustomerTests.Click("關閉"));
+
+            var reader = new SpreadsheetControl();
+            reader.LoadDocument(file);
+            var sheet = reader.Document.Worksheets[0];
+            int last = sheet.Rows.LastUsedIndex;
+            int paid = Enumerable.Range(0, 17).First(c => sheet.Cells[0, c].DisplayText == "已收租金");
+            Assert.Contains(Enumerable.Range(1, last - 1), r => sheet.Cells[r, 0].DisplayText == "RPX1");
+            // Under the rows, the footer's sum of the column, as the grid shows it.
+            Assert.Equal("", sheet.Cells[last, 0].DisplayText);
+            Assert.Equal(Enumerable.Range(1, last - 1).Sum(r => sheet.Cells[r, paid].Value.NumericValue), sheet.Cells[last, paid].Value.NumericValue);
         }
 
         /// <summary>

@@ -194,6 +194,7 @@ namespace rental.Report
                 var widths = new List<float>();
                 var formats = new List<string>();
                 var aligns = new List<DevExpress.XtraPrinting.TextAlignment>();
+                var totals = new List<string>();
                 DataTable table;
 
                 if (aSpreadSheet != null)
@@ -231,44 +232,70 @@ namespace rental.Report
                         aligns.Add(h == DevExpress.Utils.HorzAlignment.Far ? DevExpress.XtraPrinting.TextAlignment.MiddleRight
                             : h == DevExpress.Utils.HorzAlignment.Center ? DevExpress.XtraPrinting.TextAlignment.MiddleCenter
                             : DevExpress.XtraPrinting.TextAlignment.MiddleLeft);
+                        // The footer's summaries of the column, as the grid shows them under it.
+                        totals.Add(string.Join(" ", gc.Summary.Where(item => aGridView.OptionsView.ShowFooter && item.SummaryType != DevExpress.Data.SummaryItemType.None).Select(item =>
+                        {
+                            string field = string.IsNullOrEmpty(item.FieldName) ? gc.FieldName : item.FieldName;
+                            return item.GetText(table.Rows.Cast<DataRow>().Select(r => table.Columns.Contains(field) ? r[field] : null).ToList());
+                        })));
                     }
                 }
 
-                // Column widths are the grid's (pixels), scaled to the printable width when wider.
+                // Column widths are the grid's (pixels), scaled to the printable width when wider;
+                // the font, the rows and the padding shrink with them, so a value fits as on screen.
                 width = widths.Sum();
                 report.Landscape = width > report.PageWidth - report.Margins.Left - report.Margins.Right;
                 float pageWidth = (report.Landscape ? report.PageHeight : report.PageWidth) - report.Margins.Left - report.Margins.Right;
                 float scale = width > pageWidth ? pageWidth / width : 1F;
+                int pad = (int)Math.Ceiling(2 * scale);
+                var footerBand = new GroupFooterBand();
+                footerBand.HeightF = totals.Any(t => t.Length > 0) ? 22F * scale : 0F;
+                if (footerBand.HeightF > 0) report.Bands.Add(footerBand);
 
                 float x = 0;
                 for (int i = 0; i < columns.Count; i++)
                 {
                     var caption = new XRLabel();
                     caption.Text = columns[i].Value;
-                    caption.Font = Common.GetFont(9, FontStyle.Bold);
+                    caption.Font = Common.GetFont(9 * scale, FontStyle.Bold);
                     caption.LeftF = x;
                     caption.TopF = top;
                     caption.WidthF = widths[i] * scale;
-                    caption.HeightF = 22F;
+                    caption.HeightF = 22F * scale;
                     caption.TextAlignment = aligns[i];
-                    caption.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+                    caption.Padding = new DevExpress.XtraPrinting.PaddingInfo(pad, pad, 0, 0, 100F);
                     header.Controls.Add(caption);
 
                     var cell = new XRLabel();
                     cell.DataBindings.Add("Text", null, table.TableName + "." + columns[i].Key, formats[i]);
+                    cell.Font = Common.GetFont(9 * scale);
                     cell.LeftF = x;
                     cell.TopF = 0;
                     cell.WidthF = widths[i] * scale;
-                    cell.HeightF = 20F;
+                    cell.HeightF = 20F * scale;
                     cell.TextAlignment = aligns[i];
-                    cell.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+                    cell.Padding = new DevExpress.XtraPrinting.PaddingInfo(pad, pad, 0, 0, 100F);
                     detail.Controls.Add(cell);
+
+                    if (i < totals.Count && totals[i].Length > 0)
+                    {
+                        var total = new XRLabel();
+                        total.Text = totals[i];
+                        total.Font = Common.GetFont(9 * scale, FontStyle.Bold);
+                        total.LeftF = x;
+                        total.TopF = 0;
+                        total.WidthF = widths[i] * scale;
+                        total.HeightF = 20F * scale;
+                        total.TextAlignment = aligns[i];
+                        total.Padding = cell.Padding;
+                        footerBand.Controls.Add(total);
+                    }
 
                     x += widths[i] * scale;
                 }
                 width = x;
-                header.HeightF = top + 25F;
-                detail.HeightF = 20F;
+                header.HeightF = top + 25F * scale;
+                detail.HeightF = 20F * scale;
 
                 var ds = new DataSet("MainDataSet");
                 ds.Tables.Add(table);

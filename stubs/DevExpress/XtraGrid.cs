@@ -22,21 +22,28 @@ namespace DevExpress.XtraGrid.Columns
         public string DisplayFormat { get; set; } = "";
 
         /// <summary>
-        /// The summary of the column's values (null values left out), formatted by DisplayFormat.
+        /// The summary of the column's values (null values left out).
+        /// </summary>
+        public object GetValue(IList<object> pValues)
+        {
+            var values = pValues.Where(v => v != null && v != DBNull.Value).ToList();
+            switch (SummaryType)
+            {
+                case SummaryItemType.Count: return pValues.Count;
+                case SummaryItemType.Sum: return values.Sum(v => ToDecimal(v));
+                case SummaryItemType.Average: return values.Count == 0 ? 0m : values.Average(v => ToDecimal(v));
+                case SummaryItemType.Min: return values.Count == 0 ? null : values.Min();
+                case SummaryItemType.Max: return values.Count == 0 ? null : values.Max();
+                default: return null;
+            }
+        }
+
+        /// <summary>
+        /// The summary formatted by DisplayFormat.
         /// </summary>
         public string GetText(IList<object> pValues)
         {
-            var values = pValues.Where(v => v != null && v != DBNull.Value).ToList();
-            object result;
-            switch (SummaryType)
-            {
-                case SummaryItemType.Count: result = pValues.Count; break;
-                case SummaryItemType.Sum: result = values.Sum(v => ToDecimal(v)); break;
-                case SummaryItemType.Average: result = values.Count == 0 ? 0m : values.Average(v => ToDecimal(v)); break;
-                case SummaryItemType.Min: result = values.Count == 0 ? null : values.Min(); break;
-                case SummaryItemType.Max: result = values.Count == 0 ? null : values.Max(); break;
-                default: return "";
-            }
+            var result = GetValue(pValues);
             if (result == null) return "";
             if (string.IsNullOrEmpty(DisplayFormat)) return Convert.ToString(result);
             if (DisplayFormat.Contains("{0")) return string.Format(DisplayFormat, result);
@@ -813,21 +820,10 @@ namespace DevExpress.XtraGrid
             {
                 var column = c.Tag as GridColumn;
                 if (column == null || !c.Visible) continue;
-                var items = column.Summary.Where(s => s.SummaryType != SummaryItemType.None).ToList();
-                if (items.Count == 0) continue;
+                if (!column.Summary.Any(s => s.SummaryType != SummaryItemType.None)) continue;
                 var rect = _Table.GetColumnDisplayRectangle(c.Index, false);
                 if (rect.Width <= 0) continue;
-                var texts = items.Select(item =>
-                {
-                    string field = string.IsNullOrEmpty(item.FieldName) ? column.FieldName : item.FieldName;
-                    var values = new List<object>();
-                    foreach (DataGridViewRow row in _Table.Rows)
-                    {
-                        var rowView = row.DataBoundItem as DataRowView;
-                        values.Add(rowView != null && rowView.Row.Table.Columns.Contains(field) ? rowView[field] : null);
-                    }
-                    return item.GetText(values);
-                });
+                var texts = Summaries(column).Select(item => item.Key.GetText(item.Value));
                 var flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
                 if (column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Far) flags |= TextFormatFlags.Right;
                 else if (column.AppearanceCell.TextOptions.HAlignment == HorzAlignment.Center) flags |= TextFormatFlags.HorizontalCenter;
@@ -837,7 +833,26 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
-        /// Writes the visible columns and rows, as the grid shows them, to an .xlsx file.
+        /// The column's summaries, each with the values of its field in the shown rows.
+        /// </summary>
+        private List<KeyValuePair<GridSummaryItem, IList<object>>> Summaries(GridColumn pColumn)
+        {
+            return pColumn.Summary.Where(s => s.SummaryType != SummaryItemType.None).Select(item =>
+            {
+                string field = string.IsNullOrEmpty(item.FieldName) ? pColumn.FieldName : item.FieldName;
+                var values = new List<object>();
+                foreach (DataGridViewRow row in _Table.Rows)
+                {
+                    var rowView = row.DataBoundItem as DataRowView;
+                    values.Add(rowView != null && rowView.Row.Table.Columns.Contains(field) ? rowView[field] : null);
+                }
+                return new KeyValuePair<GridSummaryItem, IList<object>>(item, values);
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Writes the visible columns and rows, as the grid shows them, to an .xlsx file, and the
+        /// footer's summaries under them when the view shows its footer.
         /// </summary>
         public void ExportToXlsx(string pFile)
         {
@@ -871,6 +886,15 @@ namespace DevExpress.XtraGrid
                         SetCellValue(cell, value);
                         if (value is DateTime) cell.Style.DateFormat.Format = string.IsNullOrEmpty(columns[i].DefaultCellStyle.Format) ? "yyyy/MM/dd" : columns[i].DefaultCellStyle.Format;
                     }
+                }
+                for (int i = 0; View != null && View.OptionsView.ShowFooter && i < columns.Count; i++)
+                {
+                    var summaries = columns[i].Tag is GridColumn ? Summaries((GridColumn)columns[i].Tag) : null;
+                    if (summaries == null || summaries.Count == 0) continue;
+                    var cell = sheet.Cell(_Table.Rows.Count + 2, i + 1);
+                    SetCellValue(cell, asText || summaries.Count > 1 ? string.Join(" ", summaries.Select(item => item.Key.GetText(item.Value)))
+                        : summaries[0].Key.GetValue(summaries[0].Value));
+                    cell.Style.Font.Bold = true;
                 }
                 sheet.Columns().AdjustToContents();
                 workbook.SaveAs(pFile);

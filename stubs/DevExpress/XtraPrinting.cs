@@ -85,6 +85,24 @@ namespace DevExpress.XtraPrinting
             }
         }
 
+        private static Graphics _Measure;
+
+        /// <summary>
+        /// The height the item needs to show all its text, wrapped at its width.
+        /// </summary>
+        public static float TextHeight(PrintItem pItem)
+        {
+            if (string.IsNullOrEmpty(pItem.Text)) return 0;
+            if (_Measure == null)
+            {
+                var bitmap = new Bitmap(1, 1);
+                bitmap.SetResolution(100, 100);
+                _Measure = Graphics.FromImage(bitmap);
+                _Measure.PageUnit = GraphicsUnit.Pixel;
+            }
+            return _Measure.MeasureString(pItem.Text, pItem.Font, new SizeF(Inner(pItem).Width, 100000F)).Height + pItem.Padding.Top + pItem.Padding.Bottom;
+        }
+
         /// <summary>
         /// The page as a picture, pScale pixels a hundredth of an inch.
         /// </summary>
@@ -204,8 +222,6 @@ namespace DevExpress.XtraPrinting
                             var lines = Wrap(item.Text, area.Width, measure);
                             double height = Math.Max(font.GetHeight(), chinese.GetHeight());
                             double ascent = Math.Max(Ascent(font), Ascent(chinese));
-                            int fit = Math.Max(1, (int)Math.Floor(area.Height / height + 0.01));
-                            if (lines.Count > fit) lines = lines.Take(fit).ToList();
                             int row = Row(item.Alignment), column = Column(item.Alignment);
                             double top = row == 0 ? area.Top : row == 1 ? area.Top + (area.Height - lines.Count * height) / 2 : area.Bottom - lines.Count * height;
                             var brush = new XSolidBrush(XColor.FromArgb(item.ForeColor.ToArgb()));

@@ -136,7 +136,7 @@ namespace DevExpress.XtraReports.UI
 
     /// <summary>
     /// A text box; without Multiline its text is printed on one line of words (line breaks
-    /// become spaces), wrapped at the label's width.
+    /// become spaces), wrapped at the label's width; it grows downwards to show every line.
     /// </summary>
     public class XRLabel : XRControl
     {
@@ -542,7 +542,7 @@ namespace DevExpress.XtraReports.UI
                 var text = BoundText(control);
                 var label = control as XRLabel;
                 if (label != null && !label.Multiline) text = text.Replace("\r\n", " ").Replace('\n', ' ').Replace('\r', ' ');
-                pItems.Add(new PrintItem
+                var item = new PrintItem
                 {
                     Bounds = new RectangleF(x, y, control.WidthF, control.HeightF),
                     Text = text,
@@ -550,7 +550,15 @@ namespace DevExpress.XtraReports.UI
                     ForeColor = control.ForeColor,
                     Alignment = control.TextAlignment,
                     Padding = control.Padding
-                });
+                };
+                // A label grows (and its band with it) until all its lines show.
+                float needed = label != null ? PageDrawing.TextHeight(item) : 0;
+                if (needed > item.Bounds.Height)
+                {
+                    item.Bounds.Height = needed;
+                    pHeight = Math.Max(pHeight, item.Bounds.Bottom);
+                }
+                pItems.Add(item);
                 Render(control, x, y, pItems, ref pHeight);
             }
         }
