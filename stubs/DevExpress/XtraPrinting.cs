@@ -85,17 +85,36 @@ namespace DevExpress.XtraPrinting
             }
         }
 
+        private static Graphics _Measure;
+
         /// <summary>
-        /// The page as a picture, one pixel a hundredth of an inch.
+        /// The height the item needs to show all its text, wrapped at its width.
         /// </summary>
-        public static Bitmap ToBitmap(PrintPage pPage)
+        public static float TextHeight(PrintItem pItem)
         {
-            var bitmap = new Bitmap(pPage.Size.Width, pPage.Size.Height);
+            if (string.IsNullOrEmpty(pItem.Text)) return 0;
+            if (_Measure == null)
+            {
+                var bitmap = new Bitmap(1, 1);
+                bitmap.SetResolution(100, 100);
+                _Measure = Graphics.FromImage(bitmap);
+                _Measure.PageUnit = GraphicsUnit.Pixel;
+            }
+            return _Measure.MeasureString(pItem.Text, pItem.Font, new SizeF(Inner(pItem).Width, 100000F)).Height + pItem.Padding.Top + pItem.Padding.Bottom;
+        }
+
+        /// <summary>
+        /// The page as a picture, pScale pixels a hundredth of an inch.
+        /// </summary>
+        public static Bitmap ToBitmap(PrintPage pPage, int pScale = 1)
+        {
+            var bitmap = new Bitmap(pPage.Size.Width * pScale, pPage.Size.Height * pScale);
             bitmap.SetResolution(100, 100);
             using (var g = Graphics.FromImage(bitmap))
             {
                 g.Clear(Color.White);
                 g.PageUnit = GraphicsUnit.Pixel;
+                g.ScaleTransform(pScale, pScale);
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 Draw(g, pPage);
             }
@@ -203,8 +222,6 @@ namespace DevExpress.XtraPrinting
                             var lines = Wrap(item.Text, area.Width, measure);
                             double height = Math.Max(font.GetHeight(), chinese.GetHeight());
                             double ascent = Math.Max(Ascent(font), Ascent(chinese));
-                            int fit = Math.Max(1, (int)Math.Floor(area.Height / height + 0.01));
-                            if (lines.Count > fit) lines = lines.Take(fit).ToList();
                             int row = Row(item.Alignment), column = Column(item.Alignment);
                             double top = row == 0 ? area.Top : row == 1 ? area.Top + (area.Height - lines.Count * height) / 2 : area.Bottom - lines.Count * height;
                             var brush = new XSolidBrush(XColor.FromArgb(item.ForeColor.ToArgb()));
@@ -252,8 +269,9 @@ namespace DevExpress.XtraPrinting
             {
                 string file;
                 if (Files.TryGetValue(pFamily, out file)) return file;
+                // For Chinese only fonts that have it (fc-list), as fc-match goes on to any font.
                 var pattern = pFamily == Chinese ? ":lang=zh-tw" : pFamily.Replace("\"", "").Replace(":", "");
-                file = Run("fc-match", "-s -f \"%{file}\\n\" \"" + pattern + "\"").FirstOrDefault(Usable) ?? Scan();
+                file = Run(pFamily == Chinese ? "fc-list" : "fc-match", (pFamily == Chinese ? "" : "-s ") + "-f \"%{file}\\n\" \"" + pattern + "\"").FirstOrDefault(Usable) ?? Scan();
                 Files[pFamily] = file;
                 return file;
             }
