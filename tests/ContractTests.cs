@@ -110,6 +110,21 @@ namespace rental.Tests
             return edit;
         }
 
+        /// <summary>
+        /// The contract form on unit S.1, filled in as the user does for a new lease of pCustomer
+        /// from 2025/01/15 to 2025/03/14.
+        /// </summary>
+        private static FloorPlanContractEdit NewLease(Form pHost, long pFloorPlan, long pSection, long pCustomer)
+        {
+            var edit = OpenEdit(pHost, pFloorPlan, "S.1", -1, new DateTime(2025, 1, 15), pSection);
+            Call(edit, "RefreshPaidTypePrice");
+            Field<DateTimePicker>(edit, "aStartDate").Value = new DateTime(2025, 1, 15);
+            Field<DateTimePicker>(edit, "aEndDate").Value = new DateTime(2025, 3, 14);
+            edit.GetType().GetField("_SelectedCustomerAutoID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(edit, pCustomer);
+            edit.LoadCustomer(pCustomer);
+            return edit;
+        }
+
         [Fact]
         public void AddLeaseMakesChargesThenCloneRenews()
         {
@@ -118,12 +133,7 @@ namespace rental.Tests
             long flat = -1;
             using (var host = new Form())
             {
-                var edit = OpenEdit(host, floorPlan, "S.1", -1, new DateTime(2025, 1, 15), section);
-                Call(edit, "RefreshPaidTypePrice");
-                Field<DateTimePicker>(edit, "aStartDate").Value = new DateTime(2025, 1, 15);
-                Field<DateTimePicker>(edit, "aEndDate").Value = new DateTime(2025, 3, 14);
-                edit.GetType().GetField("_SelectedCustomerAutoID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(edit, customer);
-                edit.LoadCustomer(customer);
+                var edit = NewLease(host, floorPlan, section, customer);
                 Assert.True(edit.IsValid());
                 Assert.True(edit.SaveData("S.1", ref flat));
             }
@@ -173,12 +183,7 @@ namespace rental.Tests
             Common.SetSetting("contract_extra", "1");
             using (var host = new Form())
             {
-                var edit = OpenEdit(host, floorPlan, "S.1", -1, new DateTime(2025, 1, 15), section);
-                Call(edit, "RefreshPaidTypePrice");
-                Field<DateTimePicker>(edit, "aStartDate").Value = new DateTime(2025, 1, 15);
-                Field<DateTimePicker>(edit, "aEndDate").Value = new DateTime(2025, 3, 14);
-                edit.GetType().GetField("_SelectedCustomerAutoID", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(edit, customer);
-                edit.LoadCustomer(customer);
+                var edit = NewLease(host, floorPlan, section, customer);
                 Field<TabControl>(edit, "aMainTab").SelectedTab = Field<TabPage>(edit, "aExtraGridTabPage");
                 var extra = Field<FloorPlanContractExtraGrid>(edit, "aExtraGridExp");
                 Call(extra, "aAdd_Click", extra, EventArgs.Empty);

@@ -156,20 +156,15 @@ namespace rental.Tests
         /// </summary>
         private static void AddThroughForm<T>(Func<bool> pShow, Action<T> pType) where T : Control
         {
-            Func<Control, T> find = null;
-            find = parent => parent as T ?? parent.Controls.Cast<Control>().Select(find).FirstOrDefault(c => c != null);
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var form = Application.OpenForms.OfType<memdb.controls.editform>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                pType(find(form));
-                Click(Buttons(form)["儲存"]);
-            };
-            timer.Start();
-            Assert.True(pShow());
-            timer.Dispose();
+            CustomerTests.WhileShown(() => Assert.True(pShow()),
+                () =>
+                {
+                    var form = CustomerTests.ListForm();
+                    if (form == null) return false;
+                    pType(CustomerTests.All(form).OfType<T>().First());
+                    return true;
+                },
+                () => CustomerTests.Click("儲存"));
         }
 
         [Fact]
