@@ -2529,9 +2529,11 @@ namespace rental
             return returnValue;
         }
 
-        public static void OpenFile(string pFileName, string pArgs = "")
+        public static System.Diagnostics.Process OpenFile(string pFileName, string pArgs = "")
         {
-            System.Diagnostics.Process.Start(pFileName, pArgs);
+            // Mono's shell execute finds the desktop's opener for a file or folder but never starts it.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return System.Diagnostics.Process.Start("xdg-open", "\"" + pFileName + "\"");
+            return System.Diagnostics.Process.Start(pFileName, pArgs);
         }
 
         public static System.DateTime TryGetDate(int pYear, int pMonth, int pDay)

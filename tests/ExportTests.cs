@@ -182,6 +182,37 @@ namespace rental.Tests
         }
 
         [Fact]
+        public void ExportOpensTheFolderWithTheDesktopOpener()
+        {
+            // An xdg-open first in PATH that notes what it was handed.
+            Seed("XO");
+            string folder = NewFolder(), bin = NewFolder(), seen = Path.Combine(bin, "seen");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + seen + "\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                using (var form = Open("invoice", "XO"))
+                {
+                    F<DevExpress.XtraEditors.ButtonEdit>(form, "aExportPath").Text = folder;
+                    Click(form, "aInvoiceExport_Click");
+                }
+                for (int i = 0; i < 50 && !File.Exists(seen); i++) Thread.Sleep(100);
+                string opened = File.ReadAllText(seen).Trim();
+                Assert.StartsWith(Path.Combine(folder, "export-"), opened);
+                Assert.Equal(3, Directory.GetFiles(opened, "*.pdf").Length);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
+                Directory.Delete(bin, true);
+            }
+        }
+
+        [Fact]
         public void OnlyTickedRowsAreExported()
         {
             Seed("XK");
@@ -301,7 +332,9 @@ namespace rental.Tests
                 Assert.Contains("filename=rental-terms.txt", a);
                 Assert.Contains("filename=XM-I1.pdf", a);
                 Assert.Contains("filename=XM-I2.pdf", a);
-                Assert.Contains("Dear Chan XM", a);
+                // The body is a text/html part of its own, after the first boundary, not the preamble.
+                string boundary = System.Text.RegularExpressions.Regex.Match(a, "boundary=\"?([^\";\r\n]+)").Groups[1].Value;
+                Assert.Contains(a.Split(new[] { "--" + boundary }, StringSplitOptions.None).Skip(1), part => part.ToLower().Contains("content-type: text/html") && part.Contains("Dear Chan XM"));
                 string b = Mail(messages, "b@example.com");
                 Assert.Contains("filename=XM-I3.pdf", b);
                 Assert.DoesNotContain("XM-I1.pdf", b);

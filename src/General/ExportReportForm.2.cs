@@ -183,8 +183,8 @@ namespace rental.General
     <div style='white-space: pre;word-break: break-all;word-wrap: break-word;'>{0}</div>
 </body>
 </html>", pBody);
-                    var converter = System.Net.Mail.AlternateView.CreateAlternateViewFromString(htmlBody, null, "text/html");
-                    mailMessage.AlternateViews.Add(converter);
+                    // The body, not an alternate view: Mono writes a lone view beside attachments into the preamble.
+                    mailMessage.Body = htmlBody;
 
                     emailClient.Send(mailMessage);
                 }
@@ -266,7 +266,7 @@ namespace rental.General
             {
                 Common.ShowMessage(string.Format("已匯出 {0} 張發票到︰ \r\n{1}", fileCount, option.Folder), EvlaViaCore.General.Message.MessageType.Information);
                 // Opens the export folder in the shell once at least one invoice was written.
-                System.Diagnostics.Process.Start(option.Folder);
+                Common.OpenFile(option.Folder);
             }
             else
             {

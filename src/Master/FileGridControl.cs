@@ -157,7 +157,7 @@ namespace rental.Master
                         {
                             // Process.Start can return null when no new process is started.
                             // WaitForExit blocks this form until the viewer closes.
-                            System.Diagnostics.Process process = System.Diagnostics.Process.Start(filepath);
+                            System.Diagnostics.Process process = Common.OpenFile(filepath);
                             if (process != null)
                             {
                                 process.WaitForExit();
@@ -199,7 +199,7 @@ namespace rental.Master
                     }
                     System.IO.File.WriteAllBytes(filepath, blob_data);
                     // This process is not waited on, unlike in SaveFile.
-                    System.Diagnostics.Process process = System.Diagnostics.Process.Start(filepath);
+                    System.Diagnostics.Process process = Common.OpenFile(filepath);
                 }
                 catch (Exception ex)
                 {
