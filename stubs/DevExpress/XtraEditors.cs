@@ -658,6 +658,15 @@ namespace DevExpress.XtraEditors
             AppearanceCaption.Changed += (sender, e) => AppearanceCaption.ApplyTo(_Caption);
         }
 
+        /// <summary>
+        /// The caption stays last, so it docks first and the content lays out below it.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != _Caption) _Caption.SendToBack();
+        }
+
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public int MinSize { get; set; } = 10;
