@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraBars.Docking;
 using EvlaViaCore.General;
 using EvlaViaDrawing.Canvas;
 using EvlaViaDrawing.Unit;
@@ -154,6 +155,28 @@ namespace rental.Tests
                 Assert.Equal("102", canvas.LastHighlightKey);
                 Assert.Contains("102 [rented]", shown);                  // the lease form's header: unit and its state
             }
+        }
+
+        [Fact]
+        public void RentalPlanTabsShowNoDesignPanel()
+        {
+            long plan = MakePlan();
+            string[] design = { "aToolDockPanel", "aPropertyDockPanel", "aRentDockPanel", "aExtaInfoDockPanel" };
+            string shown = null;
+            using (var form = new FloorPlanForm())
+            {
+                form.Init("FP", plan, Day);
+                form.ShowSelectOnly();                                   // as 租約平面圖 F1 opens it
+                WhenShown<FloorPlanForm>(f =>
+                {
+                    foreach (Button tab in AllControls(f).OfType<Button>().Where(b => b.Parent is FlowLayoutPanel && b.Parent.Parent is DockPanel).ToList())
+                        tab.PerformClick();
+                    shown = string.Join(",", design.Where(name => Field<DockPanel>(f, name).Visible));
+                    f.Close();
+                });
+                form.ShowDialog();
+            }
+            Assert.Equal("", shown);
         }
 
         private static IEnumerable<Control> AllControls(Control pParent)

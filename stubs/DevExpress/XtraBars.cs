@@ -27,7 +27,8 @@ namespace DevExpress.XtraBars.Docking
 
     /// <summary>
     /// A panel with a caption, docked to a side of its parent (Dock). A panel holding other dock
-    /// panels with Tabbed set shows one of them at a time (ActiveChild), chosen by buttons under it.
+    /// panels with Tabbed set shows one of them at a time (ActiveChild), chosen by buttons under it;
+    /// a hidden one (Hide, Visibility) has no button.
     /// </summary>
     public class DockPanel : Panel
     {
@@ -57,7 +58,7 @@ namespace DevExpress.XtraBars.Docking
         public override string Text
         {
             get { return base.Text; }
-            set { base.Text = value; _Caption.Text = value; }
+            set { base.Text = value; _Caption.Text = value; (Parent as DockPanel)?.LayoutChildren(); }
         }
 
         public new DockingStyle Dock
@@ -82,7 +83,13 @@ namespace DevExpress.XtraBars.Docking
                 _Visibility = value;
                 if (value == DockVisibility.Hidden) Visible = false;
                 else if (value == DockVisibility.Visible) Visible = true;
+                (Parent as DockPanel)?.LayoutChildren();
             }
+        }
+
+        public new void Hide()
+        {
+            Visibility = DockVisibility.Hidden;
         }
 
         public bool Tabbed
@@ -123,17 +130,19 @@ namespace DevExpress.XtraBars.Docking
             _Tabs.Visible = _Tabbed;
             _Tabs.Controls.Clear();
             if (!_Tabbed) return;
-            if (_ActiveChild == null || !children.Contains(_ActiveChild)) _ActiveChild = children[0];
+            var shown = children.Where(p => p._Visibility != DockVisibility.Hidden).ToList();
+            if (_ActiveChild == null || !shown.Contains(_ActiveChild)) _ActiveChild = shown.FirstOrDefault();
             foreach (var child in children.AsEnumerable().Reverse())
             {
                 var panel = child;
                 panel.Dock = DockingStyle.Fill;
-                panel.Visible = panel == _ActiveChild && panel._Visibility != DockVisibility.Hidden;
+                panel.Visible = panel == _ActiveChild;
+                if (!shown.Contains(panel)) continue;
                 var button = new Button { Text = panel.Text, AutoSize = true, FlatStyle = panel == _ActiveChild ? FlatStyle.Standard : FlatStyle.Flat };
                 button.Click += (sender, e) => ActiveChild = panel;
                 _Tabs.Controls.Add(button);
             }
-            _ActiveChild.BringToFront();
+            _ActiveChild?.BringToFront();
         }
 
         /// <summary>
@@ -319,7 +328,7 @@ namespace DevExpress.XtraBars.Docking
                 DockingStyle dock;
                 if (Enum.TryParse((string)element.Attribute("Dock"), out dock) && panel.Parent is Form) panel.Dock = dock;
                 if (panel.Dock != DockingStyle.Fill) panel.Size = new Size((int)element.Attribute("Width"), (int)element.Attribute("Height"));
-                if (!(panel.Parent is AutoHideContainer)) panel.Visible = (bool)element.Attribute("Visible");
+                if (!(panel.Parent is AutoHideContainer) && panel.Visibility != DockVisibility.Hidden) panel.Visible = (bool)element.Attribute("Visible");
             }
         }
 
