@@ -321,5 +321,18 @@ namespace rental.Tests
             Assert.True(FloorPlanContractEdit.RemoveFlatContract(unpaid));
             Assert.Equal(0, count(unpaid));
         }
+
+        [Fact]
+        public void LeaseListWithoutItsButtonRowClosesWithF12()
+        {
+            bool closedByKey = false;
+            Assert.True(WithDialog<memdb.controls.editform>(() => Assert.Null(FloorPlanContractEdit.OnShowSearchListing("", "", EventType.Flat)), f =>
+            {
+                f.FormClosing += (s, e) => closedByKey = true;
+                Call(f, "OnKeyDown", new KeyEventArgs(Keys.F12));       // the key as the form previews it
+                if (!closedByKey) { f.Close(); closedByKey = false; }
+            }));
+            Assert.True(closedByKey);
+        }
     }
 }

@@ -33,11 +33,23 @@ namespace memdb.controls
 
         /// <summary>
         /// The button takes its key once it has a window, and so is on its form however late the
-        /// containers it sits in joined the form.
+        /// containers it sits in joined the form; one on a hidden panel, which gets no window,
+        /// takes it as it joins its form.
         /// </summary>
         protected override void OnHandleCreated(System.EventArgs e)
         {
             base.OnHandleCreated(e);
+            TakeKey();
+        }
+
+        protected override void OnParentChanged(System.EventArgs e)
+        {
+            base.OnParentChanged(e);
+            TakeKey();
+        }
+
+        private void TakeKey()
+        {
             Form form = FindForm();
             if (form != null)
             {
@@ -59,12 +71,28 @@ namespace memdb.controls
             if (form != null && form.Visible && !form.ContainsFocus) form.ActiveControl?.Focus();
         }
 
+        /// <summary>
+        /// Whether the button itself is shown (Visible set on it), whatever its containers.
+        /// </summary>
+        private bool _Shown = true;
+
+        protected override void SetVisibleCore(bool value)
+        {
+            _Shown = value;
+            base.SetVisibleCore(value);
+        }
+
+        /// <summary>
+        /// A button hidden on its own takes no key; one on a panel its form hid (editform's
+        /// HideButtonPanel) still does.
+        /// </summary>
         private void OnFormKeyDown(object sender, KeyEventArgs e)
         {
-            if (!e.Handled && ShortcutKey != Keys.None && e.KeyData == ShortcutKey && Enabled && Visible)
+            if (!e.Handled && ShortcutKey != Keys.None && e.KeyData == ShortcutKey && Enabled && _Shown)
             {
                 e.Handled = true;
-                PerformClick();
+                // PerformClick clicks only a button that can take the focus, which a hidden one cannot.
+                if (CanSelect) PerformClick(); else OnClick(System.EventArgs.Empty);
             }
         }
     }
