@@ -127,7 +127,10 @@ namespace memdb.controls
                 if (x + itemWidth > width - _ButtonPanel.Padding.Horizontal) { rows++; x = 0; }
                 x += itemWidth;
             }
-            ClientSize = new Size(width, Math.Max(200, rows * (ButtonHeight + 6) + 80));
+            // The heading wraps within the window's width and takes the height of all its lines.
+            int title = Math.Max(48, TextRenderer.MeasureText(Title, _TitleLabel.Font, new Size(width, 0), TextFormatFlags.WordBreak).Height);
+            _TitleLabel.MinimumSize = new Size(0, title);
+            ClientSize = new Size(width, Math.Max(200, rows * (ButtonHeight + 6) + 32 + title));
         }
 
         /// <summary>
