@@ -333,6 +333,8 @@ namespace rental.Report
                 {
                     if (aSpreadSheet != null)
                         aSpreadSheet.Document.SaveDocument(args.FileName);
+                    else if (aPivotGrid != null)
+                        aPivotGrid.ExportToXlsx(args.FileName, args.Options);
                     else
                         aGrid.ExportToXlsx(args.FileName, args.Options);
                     Common.ShowMessage(string.Format("已匯出 {0}", args.FileName), EvlaViaCore.General.Message.MessageType.Information);

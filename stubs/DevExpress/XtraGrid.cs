@@ -946,7 +946,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        private static void SetCellValue(IXLCell pCell, object pValue)
+        internal static void SetCellValue(IXLCell pCell, object pValue)
         {
             if (pValue == null || pValue == DBNull.Value) return;
             if (pValue is DateTime) pCell.Value = (DateTime)pValue;

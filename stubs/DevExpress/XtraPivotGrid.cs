@@ -8,6 +8,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraPivotGrid
@@ -469,6 +470,39 @@ namespace DevExpress.XtraPivotGrid
                 int index = _Grid.Rows.Add(cells.ToArray());
                 if (row.ValueType == PivotGridValueType.GrandTotal)
                     _Grid.Rows[index].DefaultCellStyle.Font = Appearance.GrandTotalCell.Font ?? new Font(font, FontStyle.Bold);
+            }
+        }
+
+        /// <summary>
+        /// Writes the pivot to an .xlsx file as the grid shows it: the headers, the rows and the
+        /// grand totals; TextExportMode.Value writes the sums as numbers instead of their text.
+        /// </summary>
+        public void ExportToXlsx(string pFile, DevExpress.XtraPrinting.XlsxExportOptions pOptions)
+        {
+            var table = BuildTable();
+            bool asText = pOptions.TextExportMode == DevExpress.XtraPrinting.TextExportMode.Text;
+            using (var workbook = new XLWorkbook())
+            {
+                var sheet = workbook.Worksheets.Add("Sheet");
+                sheet.ShowGridLines = pOptions.ShowGridLines;
+                for (int c = 0; c < _Grid.Columns.Count; c++)
+                {
+                    sheet.Cell(1, c + 1).Value = _Grid.Columns[c].HeaderText;
+                    sheet.Cell(1, c + 1).Style.Font.Bold = true;
+                }
+                for (int r = 0; r < _Grid.Rows.Count; r++)
+                {
+                    for (int c = 0; c < _Grid.Columns.Count; c++)
+                    {
+                        int data = c - table.RowFields.Count;
+                        var cell = sheet.Cell(r + 2, c + 1);
+                        DevExpress.XtraGrid.GridControl.SetCellValue(cell, asText || data < 0 ? _Grid.Rows[r].Cells[c].Value
+                            : table.GetValue(r, data / table.DataFields.Count, table.DataFields[data % table.DataFields.Count]));
+                        cell.Style.Font.Bold = table.Rows[r].ValueType == PivotGridValueType.GrandTotal;
+                    }
+                }
+                sheet.Columns().AdjustToContents();
+                workbook.SaveAs(pFile);
             }
         }
     }
