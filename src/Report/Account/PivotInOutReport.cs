@@ -51,9 +51,10 @@ namespace rental.Report.Account
 
         public void LoadData(string pCaption, EventType pType, DateTime pStartDate, DateTime pEndDate)
         {
-            // The pickers choose months: the range runs to the end of the end month.
+            // The pickers choose months: the range runs from the first day of the start month to the end of the end month.
+            DateTime lStartDate = new DateTime(pStartDate.Year, pStartDate.Month, 1);
             DateTime lEndDate = new DateTime(pEndDate.Year, pEndDate.Month, 1).AddMonths(1);
-            GridViewCaption = string.Format("{0} ({1:yyyy/MM/dd} - {2:yyyy/MM/dd})", pCaption.Replace("\r\n", " ").Replace("{r}", "\r\n"), pStartDate, lEndDate.AddDays(-1));
+            GridViewCaption = string.Format("{0} ({1:yyyy/MM/dd} - {2:yyyy/MM/dd})", pCaption.Replace("\r\n", " ").Replace("{r}", "\r\n"), lStartDate, lEndDate.AddDays(-1));
 
             var lIncome = new CommandInfo(@"select Flat.flat_code, Account.acc_name as item_name
                                             , Invoice.inv_paydate as item_date, FlatExpense.exp_amount as item_amount
@@ -64,7 +65,7 @@ namespace rental.Report.Account
                                             where Flat.flat_type = @0
                                             and Invoice.inv_paydate >= @1 and Invoice.inv_paydate < @2");
             lIncome.AddParameter("@0", System.Data.DbType.Int32, (int)pType);
-            lIncome.AddParameter("@1", System.Data.DbType.DateTime, pStartDate.Date);
+            lIncome.AddParameter("@1", System.Data.DbType.DateTime, lStartDate);
             lIncome.AddParameter("@2", System.Data.DbType.DateTime, lEndDate);
 
             var lOutgo = new CommandInfo(@"select Flat.flat_code, ChartOfAccount.coa_name as item_name
@@ -78,7 +79,7 @@ namespace rental.Report.Account
                                             and isnull(PaymentLot.plot_date, FlatPayment.flp_date) >= @1
                                             and isnull(PaymentLot.plot_date, FlatPayment.flp_date) < @2");
             lOutgo.AddParameter("@0", System.Data.DbType.Int32, (int)pType);
-            lOutgo.AddParameter("@1", System.Data.DbType.DateTime, pStartDate.Date);
+            lOutgo.AddParameter("@1", System.Data.DbType.DateTime, lStartDate);
             lOutgo.AddParameter("@2", System.Data.DbType.DateTime, lEndDate);
 
             DataTable lTable = new DataTable();
