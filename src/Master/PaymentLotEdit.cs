@@ -25,7 +25,7 @@ namespace rental.Master
             aDate.Value = Common.DBController.GetSystemDateTime().Date;
             AddLineColumns();
             aLines.CellValueChanged += aLines_CellValueChanged;
-            aLines.UserDeletedRow += (sender, e) => { RefreshTotal(); };
+            aLines.RowsRemoved += (sender, e) => { RefreshTotal(); };
             // A line whose flat, account or bank id has no entry in its list shows an empty cell.
             aLines.DataError += (sender, e) => { e.ThrowException = false; };
         }
