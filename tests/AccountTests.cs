@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraSpreadsheet;
 using EvlaViaCore.Security;
 using memdb.controls;
 using rental.Master;
@@ -135,6 +137,31 @@ namespace rental.Tests
         }
 
         [Fact]
+        public void PaymentLotTotalDropsTheLineDeletedByItsKey()
+        {
+            long lot = Insert("insert into PaymentLot (plot_date) values ('2026-05-01')");
+            foreach (var total in new[] { 100, 200, 300 })
+                Insert(string.Format("insert into FlatPayment (flp_amount, flp_total, flp_pay_auto_id) values ({0}, {0}, {1})", total, lot));
+            var edit = new PaymentLotEdit();
+            edit.LoadData(Common.DBController.Fill("select * from PaymentLot where _auto_id = " + lot).Rows[0]);
+            using (var form = new editform())
+            {
+                form.AddContent(edit, true);
+                form.Show();
+                var grid = (DataGridView)typeof(PaymentLotEdit).GetField("aLines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(edit);
+                var total = (Label)typeof(PaymentLotEdit).GetField("aTotal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(edit);
+                Assert.Equal(600m.ToString(Common.PriceFormat), total.Text);
+
+                // The row header selects the line; the Delete key removes it.
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal(400m.ToString(Common.PriceFormat), total.Text);
+            }
+        }
+
+        [Fact]
         public void InOutReportTakesPaymentsLateInTheEndMonth()
         {
             long car = Insert(string.Format("insert into Flat (flat_code, flat_type) values ('IO-CAR', {0})", (int)EventType.Car));
@@ -149,6 +176,43 @@ namespace rental.Tests
             report.LoadData("收支報表", EventType.Car, new DateTime(2026, 1, 1), new DateTime(2026, 3, 1));
             var rows = report.MainDataView.Cast<DataRowView>().Where(r => (string)r["flat_code"] == "IO-CAR");
             Assert.Equal(new[] { "收入 500", "支出 -200" }, rows.Select(r => r["item_type"] + " " + Convert.ToDecimal(r["item_amount"]).ToString("0")));
+        }
+
+        [Fact]
+        public void InOutReportTakesTheWholeStartMonth()
+        {
+            long car = Insert(string.Format("insert into Flat (flat_code, flat_type) values ('IS-CAR', {0})", (int)EventType.Car));
+            Insert(string.Format("insert into FlatExpense (exp_flat_auto_id, exp_amount, exp_inv_auto_id) values ({0}, 300, {1})", car,
+                Insert("insert into Invoice (inv_code, inv_paydate, inv_flat_auto_id) values ('IS-INV', '2026-06-03', " + car + ")")));
+
+            // The pickers show months; a day picked in the start month still takes the whole month.
+            var report = new PivotInOutReport();
+            report.LoadData("收支報表", EventType.Car, new DateTime(2026, 6, 15), new DateTime(2026, 6, 15));
+            Assert.Equal(new[] { 300m }, report.MainDataView.Cast<DataRowView>().Where(r => (string)r["flat_code"] == "IS-CAR").Select(r => (decimal)r["item_amount"]));
+        }
+
+        [Fact]
+        public void InOutReportExportsThePivotCells()
+        {
+            long car = Insert(string.Format("insert into Flat (flat_code, flat_type) values ('EX-CAR', {0})", (int)EventType.Car));
+            Insert(string.Format("insert into FlatExpense (exp_flat_auto_id, exp_amount, exp_inv_auto_id) values ({0}, 450, {1})", car,
+                Insert("insert into Invoice (inv_code, inv_paydate, inv_flat_auto_id) values ('EX-INV', now(), " + car + ")")));
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            string file = Path.Combine(Path.GetTempPath(), "rental_io_" + DatabaseFixture.Database + ".xlsx");
+            File.Delete(file);
+
+            // The car menu's report window; its 匯出Excel writes the pivot as shown.
+            CustomerTests.WhileShown(() => PivotInOutReport.OnShowForm("收支報表", EventType.Car),
+                CustomerTests.ClickOpening("匯出Excel"), CustomerTests.FileDialog(file), () => CustomerTests.Click("關閉"));
+
+            var reader = new SpreadsheetControl();
+            reader.LoadDocument(file);
+            var sheet = reader.Document.Worksheets[0];
+            int last = sheet.Rows.LastUsedIndex, total = sheet.Columns.LastUsedIndex;
+            Assert.Equal(new[] { "編號", "收支", "項目" }, Enumerable.Range(0, 3).Select(c => sheet.Cells[0, c].DisplayText));
+            int row = Enumerable.Range(1, last).Single(r => sheet.Cells[r, 0].DisplayText == "EX-CAR");
+            Assert.Equal(450, sheet.Cells[row, total].Value.NumericValue);
+            Assert.Equal("Grand Total", sheet.Cells[last, 0].DisplayText);
         }
     }
 }
