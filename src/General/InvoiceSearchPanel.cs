@@ -271,6 +271,10 @@ namespace rental.General
             AddField(aFlatGroup, "租約號碼", aContract, 110);
             AddField(aFlatGroup, "智能卡", aRefNo, 90);
             AddField(aFlatGroup, "來源", aSource, 110);
+            // Two rows, so the fields fit the 1000-px list windows; Mono breaks a row only where
+            // the contents wrap.
+            aFlatGroup.WrapContents = true;
+            aFlatGroup.SetFlowBreak(aCode, true);
             AddField(aCustomerGroup, "客戶名稱", aCustomerName, 140);
             AddField(aCustomerGroup, "客戶電話", aCustomerTel, 120);
             AddField(aCustomerGroup, "客戶電郵", aCustomerEmail, 160);
