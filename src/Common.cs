@@ -2606,7 +2606,7 @@ namespace rental
             try
             {
                 var tempSetting = new JsonSerializerSettings();
-                return (T)JsonConvert.DeserializeObject(pValue);
+                return JsonConvert.DeserializeObject<T>(pValue);
             }
             catch (Exception ex)
             {
