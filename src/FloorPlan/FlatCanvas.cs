@@ -762,7 +762,7 @@ namespace rental.FloorPlan
                     // Only the text before the first separator is shown. Each character of
                     // CellSeparator splits on its own, and empty pieces are dropped. With "|",
                     // both "101|A" and "|101" show "101".
-                    e.ActualText = e.ActualText.Split(CellSeparator.ToArray(), StringSplitOptions.RemoveEmptyEntries).First();
+                    e.ActualText = e.ActualText.Split(CellSeparator.ToArray(), StringSplitOptions.RemoveEmptyEntries).FirstOrDefault() ?? "";
                 }
             }
         }
