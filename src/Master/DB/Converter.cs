@@ -163,6 +163,26 @@ namespace rental.Master.DB
                                     {
                                         _Info.AddParameter(string.Format("@{0}", _Count++), System.Data.DbType.Binary, _Value);
                                     }
+                                    else if (_ColumnType == typeof(double))
+                                    {
+                                        _Info.AddParameter(string.Format("@{0}", _Count++), System.Data.DbType.Double, _Value);
+                                    }
+                                    else if (_ColumnType == typeof(float))
+                                    {
+                                        _Info.AddParameter(string.Format("@{0}", _Count++), System.Data.DbType.Single, _Value);
+                                    }
+                                    else if (_ColumnType == typeof(Guid))
+                                    {
+                                        _Info.AddParameter(string.Format("@{0}", _Count++), System.Data.DbType.Guid, _Value);
+                                    }
+                                    else if (_ColumnType == typeof(byte))
+                                    {
+                                        _Info.AddParameter(string.Format("@{0}", _Count++), System.Data.DbType.Byte, _Value);
+                                    }
+                                    else
+                                    {
+                                        _Info.AddParameter(string.Format("@{0}", _Count++), System.Data.DbType.Object, _Value);
+                                    }
                                 }
                                 _SqlList.Add(_Info);
                             }
@@ -177,6 +197,11 @@ namespace rental.Master.DB
                             // Server allows IDENTITY_INSERT on only one table at a time per
                             // session, so OFF is sent before the next table.
                             _Result = Common.DBController.ExecuteQuery(_ClearCommand);
+                            if (!_Result)
+                            {
+                                UpdateError(this, new ErrorArgs() { ErrorMessage = string.Format("Cannot clear table {0}", _TableName), TableName = _TableName });
+                                continue;
+                            }
                             if (_IsAutoID)
                             _Result = Common.DBController.ExecuteQuery(_SetAutoIDXOn);
 
