@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EvlaViaCore.Database;
@@ -257,6 +258,40 @@ namespace rental.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void ReceivablesListShowsOnlyTheRowsOfItsGroup()
+        {
+            LogIn();
+            if (Convert.ToInt32(Scalar("select count(*) from AccountGroup where _auto_id = @0", 1)) == 0)
+                Common.DBController.ExecuteQuery("insert into AccountGroup (_auto_id, grp_code, grp_name, grp_enabled) values (1, 'MG', '管理費', 1)");
+            long flat = NewLease("MS-GRP", new DateTime(2026, 1, 1), new DateTime(2026, 12, 31), 500);
+            long account = NewAccount("MS-GRP");
+            NewExpense(flat, account, 30);
+            long other = NewExpense(flat, account, 40);
+            Common.DBController.ExecuteQuery(string.Format("update FlatExpense set exp_grp_auto_id = 1 where _auto_id = {0}", other));
+            Common.DBController.ExecuteQuery(string.Format("update FlatExpense set exp_date = '{0:yyyy-MM-dd}' where exp_flat_auto_id = {1}", DateTime.Today, flat));
+
+            // The group's 應收 button of the menu opens the list; it shows the rows of its group.
+            var amounts = new List<decimal>();
+            Func<Control, grid> list = null;
+            list = c => c as grid ?? c.Controls.Cast<Control>().Select(list).FirstOrDefault(x => x != null);
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<EditForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    timer.Stop();
+                    amounts.AddRange(list(form).GetDataGridView().Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem).Row)
+                        .Where(r => Convert.ToInt64(r["exp_flat_auto_id"]) == flat).Select(r => Convert.ToDecimal(r["exp_amount"])));
+                    form.Close();
+                };
+                timer.Start();
+                ExpenseEdit.OnShowListing(null, new ButtonClickArgs(null, null, "", "", null, null, new InvoiceEdit.InvoiceArgs("租金應收", 2, -1, true, ExpenseType.Normal)), EventType.Flat);
+            }
+            Assert.Equal(new[] { 30m }, amounts.ToArray());
         }
 
         [Fact]

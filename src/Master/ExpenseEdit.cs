@@ -379,7 +379,7 @@ namespace rental.Master
                                                                 left join [Owner] on [Owner]._auto_id = FloorPlan.flr_own_auto_id
                                                                 left join [Invoice] on Invoice._auto_id = FlatExpense.exp_inv_auto_id
                                                                 left join [Customer] on Customer._auto_id = Invoice.inv_cus_auto_id
-                                                                where exp_enabled=1
+                                                                where exp_enabled=1 and FlatExpense.exp_grp_auto_id = {0}
                                                                 
                                                                 {1}
                                                                 order by exp_date desc", (int)args.GroupID, where);
@@ -635,8 +635,7 @@ namespace rental.Master
             if (pDataRow != null)
                 _Edit.LoadData(pDataRow);
 
-            pGroupAutoID = -1;  // 暫時顯示所有帳目種類
-            _Edit.LoadAccount(pGroupAutoID);
+            _Edit.LoadAccount(-1);  // 暫時顯示所有帳目種類
             // Maintenance entries hide the price field and relabel the account caption.
             if (pExpenseType == ExpenseType.Maintenance)
             {
