@@ -194,10 +194,27 @@ namespace rental.Tests
                 TypeCell(table, 0, "end_date", "2025/02/14");
                 Assert.True(edit.SaveData("S.1", ref flat));
             }
-            Common.SetSetting("contract_extra", "0");
             DataRow line = Common.DBController.Fill("select * from FlatExtraInfo where fex_group = 1 and fex_flat_auto_id = " + flat).Rows[0];
             Assert.Equal(200m, Convert.ToDecimal(line["fex_amount"]));
             Assert.Equal("01/15-02/14:100", Schedule(flat, 4));
+
+            // A click on the unit of the plan finds the lease by its date: it shows the lease's
+            // own rent, not the price list's new one, and its extra line.
+            Common.DBController.ExecuteQuery("update FloorPlanSectionPrice set flp_price = 1000 where flp_fls_auto_id = " + section);
+            decimal rent = 0;
+            int lines = 0;
+            Func<Control, FloorPlanContractEdit> content = null;
+            content = c => c as FloorPlanContractEdit ?? c.Controls.Cast<Control>().Select(content).FirstOrDefault(x => x != null);
+            Assert.True(WithDialog<memdb.controls.editform>(() => FloorPlanContractEdit.ShowEditForm(floorPlan, "S.1", -1, new DateTime(2025, 1, 20), section), f =>
+            {
+                var found = content(f);
+                rent = Field<memdb.controls.numberinput>(found, "aRent").GetValue();
+                lines = Field<FloorPlanContractExtraGrid>(found, "aExtraGridExp").MainDataTable.Rows.Count;
+                f.Close();
+            }));
+            Common.SetSetting("contract_extra", "0");
+            Assert.Equal(900m, rent);
+            Assert.Equal(1, lines);
         }
 
         [Fact]

@@ -543,9 +543,9 @@ namespace rental.Master {
             }
             // Caption format: "<current date> - <unit code> [<expiry name>]".
             this.aCodeCaption.Text = $"{pCurrentDate.ToString("yyyy/MM/dd")} - {this.aCodeCaption.Text}";
-            this.aExtraInfo.LoadData(pFlatAutoID);
-            this.aExtraGridDisplay.LoadData(pFlatAutoID);
-            this.aExtraGridExp.LoadData(pFlatAutoID);
+            this.aExtraInfo.LoadData(_FlatAutoID);
+            this.aExtraGridDisplay.LoadData(_FlatAutoID);
+            this.aExtraGridExp.LoadData(_FlatAutoID);
             this._Loading = false;
             RefreshImage();
         }
@@ -802,7 +802,7 @@ namespace rental.Master {
                 // Only a new lease is prefilled from the section price list; an existing lease
                 // keeps its stored rent and deposit. The constructor and LoadData suppress the
                 // paid-type change handler, so this is the point where the prefill happens.
-                if (pFlatAutoID <= 0) {
+                if (_Edit._FlatAutoID <= 0) {
                     _Edit.RefreshPaidTypePrice();
                 }
                 _Edit.LoadContractList(pKey, pFlatAutoID);
