@@ -374,7 +374,7 @@ namespace rental.Master
                 DataRow row = aMainGridView.GetDataRow(e.RowHandle);
                 if (row != null)
                 {
-                    row[ "amount" ] = Convert.ToDecimal(row[ "price" ]) * Convert.ToDecimal(row[ "qty" ]);
+                    row[ "amount" ] = Convert.ToDecimal(row.GetValue("price", 0)) * Convert.ToDecimal(row.GetValue("qty", 0));
                 }
             }
         }
