@@ -52,7 +52,7 @@ namespace rental.Report
                 try
                 {
                     File.Delete(_TemplatePath);
-                    byte[] _Layout = CustomReport.GetReportLayout(pAutoID, "");
+                    byte[] _Layout = pAutoID > 0 ? CustomReport.GetReportLayout(pAutoID, "") : null;
                     if (_Layout == null)
                     {
                         var _CustomReport = new global::rental.Report.CustomReport();
@@ -88,7 +88,7 @@ namespace rental.Report
                         if (_Changed)
                         {
                             byte[] _ResultFile = File.ReadAllBytes(_TemplatePath);
-                            SaveReportFile(pAutoID, pKey, pName, pDesc, pTitle, _ResultFile, null);
+                            SaveReportFile(pAutoID, pKey, pName, pDesc, pTitle, _ResultFile, pAutoID > 0 ? GetReportTable(pAutoID, "") : null);
                         }
 
                         File.Delete(_TemplatePath);
