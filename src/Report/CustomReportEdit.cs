@@ -19,6 +19,7 @@ namespace rental.Report
         public DataRow CurrentDataRow = null;
         private byte[] LayoutByte = null;
         private byte[] TableByte = null;
+        private bool DetailsSaved = true;
 
         public CustomReportEdit()
         {
@@ -467,6 +468,17 @@ namespace rental.Report
                     this.SaveDetails(Auto);
                 else
                     this.SaveDetails(ci.ResultAutoID);
+
+                if (!DetailsSaved)
+                {
+                    // Keep the inserted header as the current row so saving again updates it.
+                    if (Auto == -1)
+                    {
+                        DataTable dtSaved = Common.DBController.Fill("select * from Reports where _auto_id = " + ci.ResultAutoID.ToString());
+                        if (dtSaved.Rows.Count > 0) CurrentDataRow = dtSaved.Rows[0];
+                    }
+                    Result = false;
+                }
             }
             return Result;
         }
@@ -475,6 +487,7 @@ namespace rental.Report
         {
             // All detail rows of the report are deleted and rewritten. After a successful run each
             // report has exactly seven rows, including empty ones.
+            DetailsSaved = true;
             Common.DBController.ExecuteQuery("delete from ReportsData where rpd_rpt_auto_id = " + pParentAutoID.ToString());
 
             string sSQL = @"INSERT INTO [ReportsData]
@@ -514,8 +527,9 @@ namespace rental.Report
 
                 bool Result = Common.DBController.Execute(ci);
 
-                if (Result)
+                if (!Result)
                 {
+                    DetailsSaved = false;
                 }
 
             }
