@@ -58,7 +58,7 @@ namespace rental.Report
                 var captionStr = "";
                 // Period i covers days 30*i+1 to 30*(i+1) before the date. For example, i=0 gives
                 // "1 - 30" and i=1 gives "31 - 60". The same [date-30, date) steps are used to
-                // filter rows in LoadData.
+                // filter rows in LoadData, where period 0 also takes in the date itself.
                 captionStr += string.Format("{0} - {1}\r\n", Math.Abs((PreviousMonth.AddDays(-1) - CurrentDate.Date).TotalDays), Math.Abs((PreviousMonth30 - CurrentDate.Date).TotalDays));
 
                 DevExpress.XtraGrid.Columns.GridColumn gc = Common.AddNewColumn(gv, captionStr + "總未付", "total_unpaid_" + i.ToString(), 100, DevExpress.Utils.FormatType.Numeric, Common.PriceFormat, DevExpress.Utils.HorzAlignment.Far);
@@ -250,13 +250,14 @@ namespace rental.Report
 
                 for (int i = 0; i < 12; i++)
                 {
-                    // Period i filters pay_datetime in [date-30*(i+1), date-30*i). This must
-                    // follow the same steps as the captions in InitGrid.
+                    // Period i filters pay_datetime in [date-30*(i+1), date-30*i), and period 0
+                    // also takes in the date itself. This must follow the same steps as the
+                    // captions in InitGrid.
                     tempDate30 = tempDate.AddDays(-30);
 
                     var condStr = string.Format(" pay_datetime >= '{0}' and pay_datetime < '{1} '"
                         , tempDate30.ToString("yyyy/MM/dd")
-                        , tempDate.ToString("yyyy/MM/dd")
+                        , (i == 0 ? tempDate.AddDays(1) : tempDate).ToString("yyyy/MM/dd")
                         );
 
                     var periodAmount = Common.Compute<decimal>(ExpenseDataSet, "sum(pay_amount)"
