@@ -175,7 +175,7 @@ namespace rental.Report
                                             , FORMAT(flat_startdate,'yyyy-MM') as startdate
                                             , FORMAT(flat_enddate,'yyyy-MM') as enddate
                                             from Flat
-                                            where not (flat_startdate > '{1}' or flat_enddate < '{0}') ", vStartDate.ToString("yyyy/MM/dd"), vEndDate.ToString("yyyy/MM/dd"));
+                                            where not (flat_startdate >= '{1}' or flat_enddate < '{0}') ", vStartDate.ToString("yyyy/MM/dd"), vEndDate.AddMonths(1).ToString("yyyy/MM/dd"));
             DataTable flatTable = Common.DBController.Fill(query);
             DataView flatview = new DataView(flatTable);
 
