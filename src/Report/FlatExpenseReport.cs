@@ -306,7 +306,7 @@ END as type_code
                     else
                         tNewRow["item_paid"] = tDataRow["item_amount"];
                     tNewRow["inv_code"] = tDataRow["inv_code"];
-                    tNewRow["inv_paydate"] = tDataRow["inv_date"];
+                    tNewRow["inv_paydate"] = tDataRow["inv_paydate"];
                     tNewRow["cus_code"] = tDataRow["cus_code"];
                     tNewRow["cus_name"] = tDataRow["cus_name"];
                     // Guard so the helper also works with a query that has no type_code column.
