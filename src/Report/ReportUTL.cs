@@ -480,6 +480,7 @@ namespace rental.Report
 
                     var _ReportViewer = new ReportViewer();
                     _ReportViewer.ShowReport(_XtraReport, _ReportName, pShowPreview, "");
+                    _Result = true;
                 }
                 else
                 {
