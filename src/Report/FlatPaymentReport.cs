@@ -75,7 +75,7 @@ namespace rental.Report
             DateTime? toDate=null;
             if (invoiceTbl.Rows.Count>0)
             {
-                PaidType ptype = (PaidType)Convert.ToInt32(invoiceTbl.Rows[0]["flat_paidtype"]);
+                PaidType ptype = (PaidType)Convert.ToInt32(memdb.main.GetValue(invoiceTbl.Rows[0], "flat_paidtype", 0));
                 // Min and max over no expense rows still return one row of nulls. The checks below
                 // then leave the dates null, and the flat's contract start and end are used
                 // instead.
