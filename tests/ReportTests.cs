@@ -110,6 +110,15 @@ namespace rental.Tests
             Assert.Equal(new[] { "搬運", "月租", "維修" }, rows.Select(r => r["item_name"].ToString()));
             Assert.Equal(new[] { "[租金]", "[租金]", "[優惠及收費]" }, rows.Select(r => r["item_type"].ToString()));
             Assert.Equal(1850m, rows.Sum(r => Dec(r, "item_amount")));
+
+            // A receipt whose lease row is gone still lists its item, with no payment type.
+            long gone = Lease("RPP9", Today.AddDays(-60), Today.AddDays(300), 80);
+            long orphan = Invoice(gone, "RPP9-A", Today, 80);
+            Charge(gone, 1, Today, 80, orphan);
+            Common.DBController.ExecuteQuery("delete from Flat where _auto_id = " + gone);
+            report.LoadData("繳款", "", "", "", "RPP9", Today.AddDays(-7), Today);
+            Assert.Equal(80m, Dec(report.MainDataView.Cast<DataRowView>().Single(), "item_amount"));
+            Assert.Equal("捌拾元正", PreviewData(() => FlatPaymentReport.ShowReport(orphan, true)).Rows[0]["price_text"]);
         }
 
         [Fact]
