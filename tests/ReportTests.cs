@@ -196,6 +196,8 @@ namespace rental.Tests
             Charge(flat, 1, Today.AddDays(-361), 1600);
             Expense(flat, Today.AddDays(-61), 3200, "維修");
             Charge(flat, 1, Today.AddDays(1), 9999);
+            long onTheDay = Lease("RPG2", Today.AddDays(-10), Today.AddDays(200), 100);
+            Charge(onTheDay, 1, Today, 50);
 
             var report = new FlatAgingGridReport();
             report.LoadData("賬齡", Today);
@@ -214,6 +216,8 @@ namespace rental.Tests
             Assert.Equal(800m, Dec(row, "total_unpaid_11"));
             Assert.Equal(1600m, Dec(row, "total_unpaid_last"));
             Assert.Equal(0m, Enumerable.Range(3, 8).Sum(i => Dec(row, "total_amount_" + i)));
+            // A charge of the report date itself is in the first period, as it is in the totals.
+            Assert.Equal(50m, Dec(Row(report.MainDataView, "flat_code", "RPG2"), "total_unpaid_0"));
         }
 
         [Fact]
@@ -226,6 +230,8 @@ namespace rental.Tests
             Lease("RPC-B", month.AddDays(10), month.AddMonths(6), 100, floor);
             Lease("RPC-C", month.AddMonths(-8), month.AddMonths(-2), 100, floor);
             Insert(string.Format("insert into FloorPlanCountLog (flog_flr_auto_id, flog_datetime, flog_total_count, flog_total_norent) values ({0}, '{1}', 5, 0)", floor, D(month.AddMonths(1).AddDays(9))));
+            long late = Insert("insert into FloorPlan (flr_caption, flr_key, flr_total_count, flr_total_norent) values ('RP遲', 'RPC2', 2, 0)");
+            Lease("RPC-D", month.AddMonths(1).AddDays(20), month.AddMonths(5), 100, late);
 
             var report = new FlatCountGridReport();
             report.LoadData("出租率", month.AddMonths(-1), month.AddMonths(1));
@@ -243,6 +249,8 @@ namespace rental.Tests
             Assert.Equal(new double[] { 2, 1, 3 }, line("RPC1", "未租出"));
             Assert.Equal(new double[] { 25, 50, 40 }, line("RPC1", "出租率"));
             Assert.Equal(new double[] { 0, 0, 0 }, line("RPC0", "出租率"));
+            // A lease that starts late in the end month counts in that month.
+            Assert.Equal(new double[] { 0, 0, 1 }, line("RPC2", "租出"));
         }
 
         [Fact]
@@ -254,6 +262,7 @@ namespace rental.Tests
             Charge(flat, 2, Today.AddDays(-2), 1200, inv);
             Expense(flat, Today.AddDays(-1), 250, "清潔");
             Expense(flat, Today.AddDays(-60), 999, "舊費");
+            Common.DBController.ExecuteQuery(string.Format("update Invoice set inv_date = '{0}' where _auto_id = {1}", D(Today.AddDays(-9)), inv));
 
             var report = new FlatExpenseReport();
             report.LoadData("應收", "RPE1", "", "", "", Today.AddDays(-7), Today, "");
@@ -262,6 +271,7 @@ namespace rental.Tests
             Assert.Equal(0m, Dec(Row(report.MainDataView, "item_name", "按金"), "item_outstanding"));
             Assert.Equal(600m, Dec(Row(report.MainDataView, "item_name", "租金"), "item_outstanding"));
             Assert.Equal(250m, Dec(Row(report.MainDataView, "item_name", "清潔"), "item_outstanding"));
+            Assert.Equal(Today.AddDays(-2), Convert.ToDateTime(Row(report.MainDataView, "item_name", "按金")["inv_paydate"]));
             Assert.Equal("CT-RPE1/" + Today.AddDays(-2).ToString("yyyyMMdd") + "/A1", Row(report.MainDataView, "item_name", "租金")["uid"]);
 
             report.LoadData("應收", "RPE1", "", "", "", Today.AddDays(-7), Today, "優惠及收費");
