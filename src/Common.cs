@@ -2579,7 +2579,6 @@ namespace rental
         {
             try
             {
-                var tempSetting = new JsonSerializerSettings();
                 return JsonConvert.DeserializeObject(pValue);
             }
             catch (Exception ex)
@@ -2592,7 +2591,6 @@ namespace rental
         {
             try
             {
-                var tempSetting = new JsonSerializerSettings();
                 return JsonConvert.DeserializeObject<T>(pValue);
             }
             catch (Exception ex)
@@ -2605,7 +2603,6 @@ namespace rental
         {
             try
             {
-                var tempSetting = new JsonSerializerSettings();
                 return JsonConvert.DeserializeObject<T>(pValue);
             }
             catch (Exception ex)
