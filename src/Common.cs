@@ -2579,7 +2579,6 @@ namespace rental
         {
             try
             {
-                var tempSetting = new JsonSerializerSettings();
                 return JsonConvert.DeserializeObject(pValue);
             }
             catch (Exception ex)
@@ -2592,7 +2591,6 @@ namespace rental
         {
             try
             {
-                var tempSetting = new JsonSerializerSettings();
                 return JsonConvert.DeserializeObject<T>(pValue);
             }
             catch (Exception ex)
@@ -2605,8 +2603,7 @@ namespace rental
         {
             try
             {
-                var tempSetting = new JsonSerializerSettings();
-                return (T)JsonConvert.DeserializeObject(pValue);
+                return JsonConvert.DeserializeObject<T>(pValue);
             }
             catch (Exception ex)
             {
