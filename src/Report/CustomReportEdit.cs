@@ -19,7 +19,6 @@ namespace rental.Report
         public DataRow CurrentDataRow = null;
         private byte[] LayoutByte = null;
         private byte[] TableByte = null;
-        private bool DetailsSaved = true;
 
         public CustomReportEdit()
         {
@@ -464,10 +463,11 @@ namespace rental.Report
             {
                 // On insert Auto is still -1, so the details must use the id returned by the
                 // insert.
+                bool DetailsSaved;
                 if (Auto > 0)
-                    this.SaveDetails(Auto);
+                    DetailsSaved = this.SaveDetails(Auto);
                 else
-                    this.SaveDetails(ci.ResultAutoID);
+                    DetailsSaved = this.SaveDetails(ci.ResultAutoID);
 
                 if (!DetailsSaved)
                 {
@@ -483,11 +483,11 @@ namespace rental.Report
             return Result;
         }
 
-        public void SaveDetails(long pParentAutoID)
+        public bool SaveDetails(long pParentAutoID)
         {
             // All detail rows of the report are deleted and rewritten. After a successful run each
             // report has exactly seven rows, including empty ones.
-            DetailsSaved = true;
+            bool DetailsSaved = true;
             Common.DBController.ExecuteQuery("delete from ReportsData where rpd_rpt_auto_id = " + pParentAutoID.ToString());
 
             string sSQL = @"INSERT INTO [ReportsData]
@@ -533,6 +533,7 @@ namespace rental.Report
                 }
 
             }
+            return DetailsSaved;
         }
     }
 }
