@@ -92,8 +92,8 @@ namespace rental.Report
             foreach (DataRow dr in dt.Rows)
             {
                 var inv_auto_id = Convert.ToInt64(dr["_auto_id"]);
-                var paidtype = dr["flat_paidtype"] == DBNull.Value ? (int?)null : Convert.ToInt32(dr["flat_paidtype"]);
-                var paidtype_cap = paidtype.HasValue ? Common.GetPaidTypeCaption((PaidType)paidtype.Value) : "";
+                var paidtype = Convert.ToInt32(memdb.main.GetValue(dr, "flat_paidtype", 0));
+                var paidtype_cap = Common.GetPaidTypeCaption((PaidType)paidtype);
                 var dtFloorPlan = Common.DBController.Fill(string.Format("select FloorPlanExpense.* from FloorPlanExpense where flx_inv_auto_id = {0}", inv_auto_id));
                 foreach (DataRow drFloorPlan in dtFloorPlan.Rows)
                 {
