@@ -254,6 +254,40 @@ namespace rental.Tests
         }
 
         [Fact]
+        public void NarrowerSearchFromALaterPageShowsTheNewLastPage()
+        {
+            string size = Common.GetRegisterValue("customer", "page-size", "500");
+            Common.SetRegisterValue("customer", "page-size", "100");
+            Common.DBController.ExecuteQuery("insert into Customer (cus_code, cus_name) values " + string.Join(", ",
+                Enumerable.Range(1, 450).Select(i => string.Format("('{0}{1:000}', 'n')", i <= 250 ? "A" : "B", i))));
+
+            rental.General.PageControl pager = null;
+            List<string> listed = null;
+            try
+            {
+                // On page 5 of 5, a search for codes with A finds 250 rows: 3 pages.
+                AsAdmin(() => WhileShown(() => CustomerEdit.OnShowListing("客戶資料", false),
+                    () =>
+                    {
+                        pager = All(ListForm()).OfType<rental.General.PageControl>().First();
+                        pager.CurrentIndex = 5;
+                        var search = All(ListForm()).OfType<CustomerEditSearch>().First();
+                        search.CustomerCode = "A";
+                        typeof(CustomerEditSearch).GetMethod("aSearch_Click", Private).Invoke(search, new object[] { search, EventArgs.Empty });
+                        return true;
+                    },
+                    () => { listed = ListedCodes(); return Click("關閉"); }));
+            }
+            finally
+            {
+                Common.SetRegisterValue("customer", "page-size", size);
+            }
+            Assert.Equal(3, pager.CurrentIndex);
+            Assert.Equal(50, listed.Count);
+            Assert.Equal("A201", listed[0]);
+        }
+
+        [Fact]
         public void CustomerOnALeaseCannotBeDeleted()
         {
             Assert.True(Save(NewCustomer("甲", "C001"), CustomerEdit.OnSaveData));

@@ -511,10 +511,10 @@ namespace rental.Master
                             _PageControl.MaxIndex++;
                         }
                         // Pages are 1-based. With a page size of 500, page 3 skips 1000 rows and
-                        // fetches the next 500. OFFSET/FETCH is only valid after an ORDER BY, so
-                        // it is appended to the end of the ordered select, and only when there is
-                        // more than one page.
-                        _SqlSelect += string.Format(_SqlOffset, (PageSize * (_PageControl.CurrentIndex - 1)), PageSize);
+                        // fetches the next 500; a page past the new last one reads the last one.
+                        // OFFSET/FETCH is only valid after an ORDER BY, so it is appended to the
+                        // end of the ordered select, and only when there is more than one page.
+                        _SqlSelect += string.Format(_SqlOffset, (PageSize * (Math.Min(_PageControl.CurrentIndex, _PageControl.MaxIndex) - 1)), PageSize);
                     }
                     else
                     {
