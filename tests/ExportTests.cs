@@ -400,25 +400,48 @@ namespace rental.Tests
         }
 
         [Fact]
-        public void EmailButtonDeletesTheSentFilesOnlyWhenTicked()
+        public void EmailButtonDeletesTheSentFilesOnlyWhenTickedAndAllWereSent()
         {
             Seed("XT");
             string temp = Path.Combine(Path.GetTempPath(), "memdb");
-            using (var smtp = new Smtp())
-            using (var form = Open("invoice", "XT"))
+            var messages = new List<string>();
+            var answer = Message.Answer;
+            Message.Answer = (text, type) => { messages.Add(text); return DialogResult.OK; };
+            try
             {
-                SetMail(form, smtp.Port, "");
-                F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = true;
-                Click(form, "aInvoiceEmail_Click");
-                Assert.Equal(2, smtp.Messages().Count);
-                Assert.Empty(Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories));
+                using (var smtp = new Smtp())
+                using (var form = Open("invoice", "XT"))
+                {
+                    SetMail(form, smtp.Port, "");
+                    F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = true;
+                    Click(form, "aInvoiceEmail_Click");
+                    Assert.Equal(2, smtp.Messages().Count);
+                    Assert.Empty(Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories));
+                    Assert.Equal("已電郵 3 張發票。", messages.Last());
 
-                F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = false;
-                Click(form, "aInvoiceEmail_Click");
-                Assert.Equal(4, smtp.Messages().Count);
-                var kept = Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories);
-                Assert.Equal(3, kept.Length);
-                foreach (string file in kept) File.Delete(file);
+                    F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = false;
+                    Click(form, "aInvoiceEmail_Click");
+                    Assert.Equal(4, smtp.Messages().Count);
+                    var kept = Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories);
+                    Assert.Equal(3, kept.Length);
+                    foreach (string file in kept) File.Delete(file);
+
+                    // The first customer's send fails and the second's goes through: the user is
+                    // told, and the files stay although deleting is ticked.
+                    Common.DBController.ExecuteQuery("update Customer set cus_email = 'not an address' where cus_code = 'XTA'");
+                    Click(form, "aLoadData_Click");
+                    F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = true;
+                    Click(form, "aInvoiceEmail_Click");
+                    Assert.Equal(5, smtp.Messages().Count);
+                    Assert.Equal("未能電郵所有發票，請查看訊息記錄。", messages.Last());
+                    kept = Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories);
+                    Assert.Equal(3, kept.Length);
+                    foreach (string file in kept) File.Delete(file);
+                }
+            }
+            finally
+            {
+                Message.Answer = answer;
             }
         }
 

@@ -17,6 +17,7 @@ namespace rental.General
         public bool SendInvoiceEmail(Dictionary<string, object> pExportReport)
         {
             bool result = false;
+            bool failed = false;
             int customerCount = 0;
             int mailoutCount = 0;
             EmailHostInfo hostInfo = new EmailHostInfo();
@@ -111,6 +112,10 @@ namespace rental.General
                             mailoutCount += InvoiceCount;
                             AddMessage($"電郵客戶 {cuscode}，共 {InvoiceCount} 發票");
                         }
+                        else
+                        {
+                            failed = true;
+                        }
                     }
                     else
                     {
@@ -125,9 +130,8 @@ namespace rental.General
 
             AddMessage($"共向 {customerCount} 個客戶發出 {mailoutCount} 電郵。");
 
-            // Returns only the outcome of the last customer that had an address and invoices, or
-            // false when no customer reached a send.
-            return result;
+            // False when any customer's send failed, or when no customer reached a send.
+            return result && !failed;
         }
     }
 }

@@ -227,9 +227,10 @@ namespace rental.General
                 { // 发送邮件
                     success = SendInvoiceEmail(exportInfoItems);
                     if (success && aDeleteFileAfterEmail.Checked) DeleteExportFile(exportInfoItems);
-                    // The reported count is the number of generated files, whatever
-                    // SendInvoiceEmail returns.
-                    Common.ShowMessage(string.Format("已電郵 {0} 張發票。", fileCount), EvlaViaCore.General.Message.MessageType.Information);
+                    // The count is told only when every customer's send went through; the log
+                    // lists each customer's result.
+                    if (success) Common.ShowMessage(string.Format("已電郵 {0} 張發票。", fileCount), EvlaViaCore.General.Message.MessageType.Information);
+                    else Common.ShowMessage("未能電郵所有發票，請查看訊息記錄。", EvlaViaCore.General.Message.MessageType.Error);
                 }
                 else
                 { // 删除临时文件
