@@ -402,7 +402,7 @@ namespace rental.Tests
         [Fact]
         public void EmailButtonDeletesTheSentFilesOnlyWhenTickedAndAllWereSent()
         {
-            Seed("XT");
+            Seed("XE");
             string temp = Path.Combine(Path.GetTempPath(), "memdb");
             var messages = new List<string>();
             var answer = Message.Answer;
@@ -410,31 +410,31 @@ namespace rental.Tests
             try
             {
                 using (var smtp = new Smtp())
-                using (var form = Open("invoice", "XT"))
+                using (var form = Open("invoice", "XE"))
                 {
                     SetMail(form, smtp.Port, "");
                     F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = true;
                     Click(form, "aInvoiceEmail_Click");
                     Assert.Equal(2, smtp.Messages().Count);
-                    Assert.Empty(Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories));
+                    Assert.Empty(Directory.GetFiles(temp, "XE-*.pdf", SearchOption.AllDirectories));
                     Assert.Equal("已電郵 3 張發票。", messages.Last());
 
                     F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = false;
                     Click(form, "aInvoiceEmail_Click");
                     Assert.Equal(4, smtp.Messages().Count);
-                    var kept = Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories);
+                    var kept = Directory.GetFiles(temp, "XE-*.pdf", SearchOption.AllDirectories);
                     Assert.Equal(3, kept.Length);
                     foreach (string file in kept) File.Delete(file);
 
                     // The first customer's send fails and the second's goes through: the user is
                     // told, and the files stay although deleting is ticked.
-                    Common.DBController.ExecuteQuery("update Customer set cus_email = 'not an address' where cus_code = 'XTA'");
+                    Common.DBController.ExecuteQuery("update Customer set cus_email = 'not an address' where cus_code = 'XEA'");
                     Click(form, "aLoadData_Click");
                     F<CheckBox>(form, "aDeleteFileAfterEmail").Checked = true;
                     Click(form, "aInvoiceEmail_Click");
                     Assert.Equal(5, smtp.Messages().Count);
                     Assert.Equal("未能電郵所有發票，請查看訊息記錄。", messages.Last());
-                    kept = Directory.GetFiles(temp, "XT-*.pdf", SearchOption.AllDirectories);
+                    kept = Directory.GetFiles(temp, "XE-*.pdf", SearchOption.AllDirectories);
                     Assert.Equal(3, kept.Length);
                     foreach (string file in kept) File.Delete(file);
                 }
